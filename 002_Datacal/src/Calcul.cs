@@ -5,7 +5,7 @@ using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using DortalixInstrLib;
+using AoipInstrLib;
 
 
 namespace Datacal
@@ -1595,7 +1595,7 @@ namespace Datacal
                             AddDouble(ListOfCoef[i]);
                     }
 
-                    return nErr==0?eCalculErreur.IDS_VCALC_ERR_NOERROR: eCalculErreur.IDS_VCALC_ERR_MOINSDEXY;
+                    return nErr==0?eCalculErreur.IDS_VCALC_ERR_NOERROR: eCalculErreur.IDS_VCALC_ERR_CANTCOMPUTEPOLY;
                 }
 
             }

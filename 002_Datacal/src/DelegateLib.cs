@@ -71,20 +71,6 @@ namespace Datacal
 
 	public delegate void AlarmEventHandler(object sender, AlarmEventArgs e);
 
-	// Pointeur sur une fonction mathématique
-	
-	internal delegate eCalculErreur FonctionCalcul(CCalcul calcul, ref double dfVal);
-														// on met cette déclaration ici pour éviter de retourner	
-														// en référence le paramètre qu'on ne veut pas apparaître dans le droplist
-	
-	// Pointeur sur une fonction de saisie des arguments
-	
-	public delegate string FonctionSaisieArgs(int iFctNum, string sFctTxt, CCalcul calcul);
-	
-	// Pointeur gérant le codage de la fonction : utilisée lors de l'ajout d'une nouvelle fonction
-	
-	internal delegate eCalculErreur FonctionCodage(CCalcul calcul);
-
 	// Sources BURST du rapport d'étalonnage
 
 	internal enum eSrcBurstPeriod : int
@@ -101,14 +87,4 @@ namespace Datacal
 	
 	#endregion
 	
-	#region Structures
-
-	// Structure pour les points linéaires
-	
-	public struct sLinPoint
-	{
-		public double dVraie;		// La valeur dite "vraie" <X>
-		public double dLue;			// La valeur lue par l'instrument <Y>
-	}
-	#endregion
 }

@@ -381,7 +381,7 @@ namespace Datacal {
 				// Ids are probed from 0 upward until the lookup returns false. Entries with empty
 				// help text are skipped but still use up an id, so list items keep the
 				// calculator's own id.
-				while(this._calcul.GetOperatorHlpString(dwId,out hstrHlp,out iCat)) {
+				while(this._calcul.GetOperatorHlpString(dwId,ref hstrHlp,ref iCat)) {
 					if (hstrHlp.Length != 0) {
 						// Only the text before the first '®' is used as the list label. The
 						// remainder is help text shown when the item is selected.
@@ -405,7 +405,7 @@ namespace Datacal {
 				}
 				dwId = 0;
 				{
-					while(this._calcul.GetFunctionHlpString(dwId,out hstrHlp,out iCatFct)) {
+					while(this._calcul.GetFunctionHlpString(dwId,ref hstrHlp,ref iCatFct)) {
 						if (hstrHlp.Length != 0) {
 							if ( (i=hstrHlp.IndexOf('®')) >= 0) hstrHlp = hstrHlp.Substring(0,i);
 							listElem li = new listElem(dwId,hstrHlp);
@@ -469,7 +469,7 @@ namespace Datacal {
 			// it was.
 			if (iIndex >= 0) {
 				listElem	li = (listElem)lbox.SelectedItem;
-				this._calcul.GetFunctionHlpString(li.dwId,out strHelp,out iCat);
+				this._calcul.GetFunctionHlpString(li.dwId,ref strHelp,ref iCat);
 				strHelp = strHelp.Replace("®","\r\n");
 				this.tbHelp.Text = strHelp;
 			}
@@ -481,7 +481,7 @@ namespace Datacal {
 			eOprtrCategories iCat = eOprtrCategories.OPRTRCAT_LOGIC;
 			if (iIndex >= 0) {
 				listElem	li = (listElem)lbox.SelectedItem;
-				this._calcul.GetOperatorHlpString(li.dwId,out strHelp,out iCat);
+				this._calcul.GetOperatorHlpString(li.dwId,ref strHelp,ref iCat);
 				strHelp = strHelp.Replace("®","\r\n");
 				this.tbHelp.Text = strHelp;
 			}
@@ -639,7 +639,7 @@ namespace Datacal {
 			int		iPosErr = 0;
 			eCalculErreur	iErr;
 
-			iErr = (this._calcul.SetExpr(this.tbExpr.Text,out iPosErr));
+			iErr = (this._calcul.SetExpr(this.tbExpr.Text,ref iPosErr));
 			if (iErr != eCalculErreur.IDS_VCALC_ERR_NOERROR) {
 				// DialogResult.OK on the button would close the form after this handler runs. The
 				// flag makes FormClosing cancel that one close, keeping the dialog open for

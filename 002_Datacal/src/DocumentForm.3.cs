@@ -33,9 +33,9 @@ namespace Datacal
             this.lstDisplayBurst.Items.Add(new ListViewItem(new string[] { _resourceFile.GetString("IDS_MEAS_FUNCTION") + " :", eburst.MemBurst.MeasureFct }));
             this.lstDisplayBurst.Items.Add(new ListViewItem(new string[] { _resourceFile.GetString("IDS_UNIT_DATE") + " :", eburst.MemBurst.Unit }));
             string usEnregType;
-            if (eburst.MemBurst.TypeEnreg == eMemoryTypeEnreg.eMemoryEnregProg)
+            if (eburst.MemBurst.TypeEnreg == eMemoryTypeEnreg.AOIP_MEMORY_TYPE_PROG)
                 usEnregType = _resourceFile.GetString("IDS_ENREG_PROG");
-            else if (eburst.MemBurst.TypeEnreg == eMemoryTypeEnreg.eMemoryEnregFree)
+            else if (eburst.MemBurst.TypeEnreg == eMemoryTypeEnreg.AOIP_MEMORY_TYPE_FREE)
                 usEnregType = _resourceFile.GetString("IDS_ENREG_FREE");
             else
                 usEnregType = _resourceFile.GetString("IDS_ENREG_CALCUL");
@@ -53,7 +53,7 @@ namespace Datacal
             this.lstDisplayBurst.Items.Add(new ListViewItem(new string[] { _resourceFile.GetString("IDS_TAR") + " :", usActive }));
 
             // A calculated series shows its formula instead of channel and instrument details.
-            if (eburst.MemBurst.TypeEnreg == eMemoryTypeEnreg.eMemoryEnregCalcul)
+            if (eburst.MemBurst.TypeEnreg == eMemoryTypeEnreg.AOIP_MEMORY_CALCULUS)
                 this.lstDisplayBurst.Items.Add(new ListViewItem(new string[] { _resourceFile.GetString("IDS_CALCUL_FORMULA") + " :", eburst.MemBurst.Calcul }));
             else
             {
@@ -92,7 +92,7 @@ namespace Datacal
                 {
                     // Loading failure leaves the previous list unchanged, because the clear
                     // happens only after a successful load.
-                    if (Document.LoadMemoryBurstFile(eBurst.MemBurst, eBurst.PathName, true) != EC.EC_OK)
+                    if (Document.LoadMemoryBurstFile(eBurst.MemBurst, eBurst.PathName, true) != eErrCode.AOIP_ERR_NONE)
                         return;
                 }
                 this.lvDisplayBurst.Items.Clear();
@@ -270,7 +270,7 @@ namespace Datacal
             // Points are loaded from the file on first use; if loading fails, nothing is plotted.
             if (!eBurst.IsPointsLoaded())
             {
-                if (Document.LoadMemoryBurstFile(eBurst.MemBurst, eBurst.PathName, true) != EC.EC_OK)
+                if (Document.LoadMemoryBurstFile(eBurst.MemBurst, eBurst.PathName, true) != eErrCode.AOIP_ERR_NONE)
                     return;
             }
             AddBurstPlotToGraphVue(eBurst);
@@ -295,7 +295,7 @@ namespace Datacal
             MemBurstElem eBurst = (MemBurstElem)e.Data.GetData(typeof(MemBurstElem));
             if (!eBurst.IsPointsLoaded())
             {
-                if (Document.LoadMemoryBurstFile(eBurst.MemBurst, eBurst.PathName, true) != EC.EC_OK)
+                if (Document.LoadMemoryBurstFile(eBurst.MemBurst, eBurst.PathName, true) != eErrCode.AOIP_ERR_NONE)
                     return;
             }
             AddBurstPlotToGraphVue(eBurst);

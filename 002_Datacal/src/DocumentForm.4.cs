@@ -10,7 +10,7 @@ namespace Datacal
     using System.Text;
     using NationalInstruments.UI;
     using NationalInstruments.UI.WindowsForms;
-    using DortalixInstrLib;
+    using AoipInstrLib;
 
 	public partial class DocumentForm : System.Windows.Forms.Form
 	{

@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using System.Threading;
 
 using AoipInstrLib;
-using EimInstrLib;
 
 namespace Datacal
 {
@@ -23,7 +22,7 @@ namespace Datacal
                 return;
             for (int k = 0; k < tvMainDoc.Nodes.Count; k++)
             {
-                if ((dgUIKind)tvMainDoc.Nodes[k].Tag != dgUIKind.DG_UI_MEMORY_BURST)
+                if ((uint)tvMainDoc.Nodes[k].Tag != TAG_LOCAL_BURSTS_TREVIEW_ITEM)
                     continue;
                 if (tvMainDoc.Nodes[k].Nodes.Count <= 0)
                     continue;
@@ -439,8 +438,8 @@ namespace Datacal
 
             SaveFileDialog dlg = new SaveFileDialog();
             string strFilter = _resourceFile.GetString("IDS_FIELD_CSV_FILES") +
-                        " (*." + DocumentIO.szCSVDocExtent.ToLower() + ")";
-            dlg.Filter = strFilter + "|*." + DocumentIO.szCSVDocExtent;
+                        " (*." + DatacalApp.EXPORT_EXCEL_FILE_EXTENSION.ToLower() + ")";
+            dlg.Filter = strFilter + "|*." + DatacalApp.EXPORT_EXCEL_FILE_EXTENSION;
             // The overwrite prompt is disabled here because the loop below asks its own question.
             // Answering No opens the file dialog again, and Cancel skips only this series.
             dlg.OverwritePrompt = false;
@@ -632,7 +631,7 @@ namespace Datacal
                 int iErrPos = 0;
                 /* Set the calcul variable list from the calcul */
                 eCalculErreur eRes = calcul.SetExpr(dlgBurst.BurstCalcul, ref iErrPos);
-                if (eRes != eCalculErreur.CALCUL_ERR_NONE)
+                if (eRes != eCalculErreur.IDS_VCALC_ERR_NOERROR)
                 {
                     string strError = eRes.ToString();
                     string strMessErr = _resourceFile.GetString(strError).Replace("®", "\n");
@@ -645,7 +644,7 @@ namespace Datacal
                 iPointsQty = 0;
                 // The point count comes either from the value typed in the dialog or from the
                 // point count of an existing local series.
-                if (dlgBurst.SrcPointsQty == SrcBurstPointQty.SRC_BURST_POINT_ENTRY)
+                if (dlgBurst.SrcPointsQty == eSrcBurstPointsQty.SRC_BURST_POINTSQTY_SPEC)
                     iPointsQty = dlgBurst.PointsQty;
                 else
                 {
@@ -712,7 +711,7 @@ namespace Datacal
                 mBurst.LstMemoryPoints.Clear();
 
                 // Init Calcul time base
-                if (dlgBurst.SrcPeriod == eSrcBurstPeriod.SRC_BURST_PERIOD_STEP)
+                if (dlgBurst.SrcPeriod == eSrcBurstPeriod.SRC_BURST_PERIOD_SPEC)
                     _document.CalculTimeStamp = dlgBurst.DelayFirstPoint; 
                 else
                     _document.CalculTimeStamp = 0.0;
@@ -738,7 +737,7 @@ namespace Datacal
                     // generation, so invalid points remain in the series.
                     MemoryPoint mPoint = new MemoryPoint(dVarResult, _document.CalculTimeStamp, (int)eRes);
                     mBurst.LstMemoryPoints.Add(mPoint);
-                    if (dlgBurst.SrcPeriod == eSrcBurstPeriod.SRC_BURST_PERIOD_STEP)
+                    if (dlgBurst.SrcPeriod == eSrcBurstPeriod.SRC_BURST_PERIOD_SPEC)
                         _document.CalculTimeStamp += dlgBurst.Period;
                 }
                 mBurst.PointsQty = mBurst.LstMemoryPoints.Count;

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using System.Reflection;
 using Datacal.Properties;
 using Microsoft.Reporting.WinForms;
-using DortalixInstrLib;
+using AoipInstrLib;
 
 namespace Datacal
 {
@@ -144,7 +144,7 @@ namespace Datacal
 
             // Only the second method has a reference column. The other method has four meaningful
             // columns.
-            if(proc.CalibProc.CalibrationMethod == eCalibratMethod.SecondMethod) {
+            if(proc.CalibProc.CalibrationMethod == eCalibratMethod.METHOD_ABSOLUTE) {
                 strCol3Label = this._resourceFile.GetString("IDS_EQUIV_INPUT");
                 strUnit = proc.CalibProc.GetMeasureEquivUnit();
                 if(strUnit.Length != 0)
@@ -175,7 +175,7 @@ namespace Datacal
             ReportParameter paramCol5;
             // Without the second method the deviation moves into column 4 and column 5 header is
             // left blank, matching the row values set further down.
-            if (proc.CalibProc.CalibrationMethod == eCalibratMethod.SecondMethod) { 
+            if (proc.CalibProc.CalibrationMethod == eCalibratMethod.METHOD_ABSOLUTE) { 
                 paramCol4 = new ReportParameter("Column4Header", strCol4Label);
                 paramCol5 = new ReportParameter("Column5Header", strCol5Label);
             }
@@ -190,7 +190,7 @@ namespace Datacal
             // The graph X axis is the reference value for the second method and the setpoint
             // otherwise. This matches the choice of setPointDbl in the loop.
             string strPath;
-            if (proc.CalibProc.CalibrationMethod == eCalibratMethod.SecondMethod)
+            if (proc.CalibProc.CalibrationMethod == eCalibratMethod.METHOD_ABSOLUTE)
                 strPath = strCol4Label;
             else
                 strPath = strCol1Label;
@@ -228,7 +228,7 @@ namespace Datacal
                     flgError = true;
 
                 // For the second method the X value is the reference measure, not the setpoint.
-                if(proc.CalibProc.CalibrationMethod == eCalibratMethod.SecondMethod)
+                if(proc.CalibProc.CalibrationMethod == eCalibratMethod.METHOD_ABSOLUTE)
                     setPointDbl = cptEl.trueMeasure;
                 else
                     setPointDbl = cptEl.setPoint;
@@ -280,7 +280,7 @@ namespace Datacal
                     srcRow.Column3 = Datacal.Resource.IDS_ERROR.ToUpper();
                 }
                 
-                if(proc.CalibProc.CalibrationMethod == eCalibratMethod.SecondMethod) {
+                if(proc.CalibProc.CalibrationMethod == eCalibratMethod.METHOD_ABSOLUTE) {
                     if (cptEl.trueMeasure != double.MaxValue)
                         srcRow.Column4 = cptEl.trueMeasure.ToString("F4");
                     else
@@ -324,7 +324,7 @@ namespace Datacal
                 " :\r\n" + _resourceFile.GetString("IDS_TAR") + " :\r\n";
             // A calculated run shows its formula. Every other type shows channel, model and serial
             // instead.
-            if(eBurst.MemBurst.TypeEnreg == eMemoryTypeEnreg.CalcUCM800) 
+            if(eBurst.MemBurst.TypeEnreg == eMemoryTypeEnreg.AOIP_MEMORY_CALCULUS) 
                 strHeaderBodyLeft += this._resourceFile.GetString("IDS_CALCUL_FORMULA") + " :\r\n";
             else {
                 strHeaderBodyLeft += _resourceFile.GetString("IDS_CHAN_NUMBER") + " :\r\n" + _resourceFile.GetString("IDS_INSTR_MODEL") + 
@@ -336,9 +336,9 @@ namespace Datacal
             string strHeaderBodyRight = eBurst.MemBurst.Name + "\r\n" + eBurst.MemBurst.PointsQty.ToString() + "\r\n" + eBurst.MemBurst.DateFirstPoint.ToString() + "\r\n" +
                  eBurst.MemBurst.DateLastPoint.ToString() + "\r\n" + eBurst.MemBurst.MeasureFct + "\r\n" + eBurst.MemBurst.Unit + "\r\n";
             // Any type other than Programmble or Free is labelled as calculated.
-            if(eBurst.MemBurst.TypeEnreg == eMemoryTypeEnreg.Programmble) 
+            if(eBurst.MemBurst.TypeEnreg == eMemoryTypeEnreg.AOIP_MEMORY_TYPE_PROG) 
                 strHeaderBodyRight += this._resourceFile.GetString("IDS_ENREG_PROG") + "\r\n";
-            else if(eBurst.MemBurst.TypeEnreg == eMemoryTypeEnreg.Free) 
+            else if(eBurst.MemBurst.TypeEnreg == eMemoryTypeEnreg.AOIP_MEMORY_TYPE_FREE) 
                 strHeaderBodyRight += this._resourceFile.GetString("IDS_ENREG_FREE") + "\r\n";
             else
                 strHeaderBodyRight += this._resourceFile.GetString("IDS_ENREG_CALCUL") + "\r\n";
@@ -353,7 +353,7 @@ namespace Datacal
             else
                 strHeaderBodyRight += this._resourceFile.GetString("IDS_INACTIVE") + "\r\n";
 
-            if(eBurst.MemBurst.TypeEnreg == eMemoryTypeEnreg.CalcUCM800) 
+            if(eBurst.MemBurst.TypeEnreg == eMemoryTypeEnreg.AOIP_MEMORY_CALCULUS) 
                 strHeaderBodyRight += eBurst.MemBurst.Calcul + "\r\n";
             else {
                 // No trailing line break after the serial, because it is the last line.
