@@ -18,7 +18,7 @@ public class DatacalLic : DortalixLic
     const int DATACAL_LICENCE_DATACAL_OUT = 2;
 
     // key for datacal temporary licence
-    const string sDatacalSecret = "{LICENCE-SECRET-PLACEHOLDER}";
+    const string sDatacalSecret = "{00000000-0000-0000-0000-000000000000}";
 
 
     private string sLicence;
