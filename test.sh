@@ -4,5 +4,5 @@
 set -e
 cd "$(dirname "$0")"
 xbuild /nologo /v:minimal build.proj
-export MONO_REGISTRY_PATH=$(mktemp -d) HOME=$(mktemp -d)
+export MONO_REGISTRY_PATH=$(mktemp -d) HOME=$(mktemp -d) MONO_IOMAP=all
 timeout 1200 xvfb-run -a nunit-console -nologo tests/bin/Datacal.Tests.dll

@@ -1,0 +1,6 @@
+using System.Reflection;
+
+[assembly: AssemblyTitle("Datacal")]
+[assembly: AssemblyProduct("Datacal")]
+// Les fichiers .dcc et .dcb portent cette version ; le format courant (avec NumIdent) est celui des versions 2 et suivantes
+[assembly: AssemblyVersion("2.0.0.0")]
