@@ -92,7 +92,7 @@ namespace Datacal
                 {
                     // Loading failure leaves the previous list unchanged, because the clear
                     // happens only after a successful load.
-                    if (Document.LoadMemoryBurstFile(eBurst.MemBurst, eBurst.PathName, true) != eErrCode.AOIP_ERR_NONE)
+                    if (Document.LoadMemoryBurstFile(eBurst.MemBurst, eBurst.PathName, true) != (int)eErrCode.AOIP_ERR_NONE)
                         return;
                 }
                 this.lvDisplayBurst.Items.Clear();
@@ -270,7 +270,7 @@ namespace Datacal
             // Points are loaded from the file on first use; if loading fails, nothing is plotted.
             if (!eBurst.IsPointsLoaded())
             {
-                if (Document.LoadMemoryBurstFile(eBurst.MemBurst, eBurst.PathName, true) != eErrCode.AOIP_ERR_NONE)
+                if (Document.LoadMemoryBurstFile(eBurst.MemBurst, eBurst.PathName, true) != (int)eErrCode.AOIP_ERR_NONE)
                     return;
             }
             AddBurstPlotToGraphVue(eBurst);
@@ -295,7 +295,7 @@ namespace Datacal
             MemBurstElem eBurst = (MemBurstElem)e.Data.GetData(typeof(MemBurstElem));
             if (!eBurst.IsPointsLoaded())
             {
-                if (Document.LoadMemoryBurstFile(eBurst.MemBurst, eBurst.PathName, true) != eErrCode.AOIP_ERR_NONE)
+                if (Document.LoadMemoryBurstFile(eBurst.MemBurst, eBurst.PathName, true) != (int)eErrCode.AOIP_ERR_NONE)
                     return;
             }
             AddBurstPlotToGraphVue(eBurst);
