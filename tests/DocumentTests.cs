@@ -1,0 +1,138 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using AoipInstrLib;
+using NUnit.Framework;
+
+namespace Datacal.Tests
+{
+    // Le document : sauvegarde/chargement du .dcc et des .dcb, empreinte de modification, calcul de formule
+    [TestFixture]
+    public class DocumentTests
+    {
+        string dir;
+
+        [SetUp]
+        public void SetUp()
+        {
+            TestUtil.InitApp();
+            dir = TestUtil.NewFolder();
+        }
+
+        [TearDown]
+        public void TearDown()
+        {
+            Directory.Delete(dir, true);
+        }
+
+        // Un burst local du document, sauvé dans son .dcb (comme le fait la lecture des bursts de l'appareil)
+        public static MemBurstElem AddLocalBurst(DatacalDoc doc, string name, params double[] values)
+        {
+            MemBurstElem e = new MemBurstElem();
+            e.MemBurst.Name = name;
+            for (int i = 0; i < values.Length; i++)
+                e.MemBurst.LstMemoryPoints.Add(new MemoryPoint(values[i], 10.0 * i, 0));
+            e.MemBurst.PointsQty = values.Length;
+            e.PathName = doc.GenerateBurstFileName(name);
+            Assert.AreEqual(0, doc.SaveMemoryBurstFile(e.MemBurst, e.PathName));
+            e.NumIdent = doc.GetNextValidBurstIdent();
+            e.Signature = e.MemBurst.GetSignature();
+            doc.MemBurstList.Add(e);
+            return e;
+        }
+
+        [Test]
+        public void NewDocument_SavesAndLoadsBackWithConfigurationsBurstsAndProcedures()
+        {
+            string file = Path.Combine(dir, "doc.dcc");
+            DatacalDoc doc = new DatacalDoc(eInstrumentModel.MODEL_CALYS_150G, file);
+            doc.InstrComponent.CreateNewConfiguration("CFG A");
+            AddLocalBurst(doc, "BURST1", 1.5, 2.5);
+            CalibProcElem proc = new CalibProcElem(doc.InstrModel);
+            proc.SetName("PROC1");
+            CalibReportElem rep = new CalibReportElem(proc);
+            rep.CalibReport.DeviceSerial = "SN42";
+            rep.Signature = rep.CalibReport.GetSignature();
+            proc.ReportList.Add(rep);
+            doc.CalibProcList.Add(proc);
+
+            Assert.IsTrue(doc.IsModified());
+            Assert.AreEqual(0, doc.SaveConfigFile());
+            Assert.IsFalse(doc.IsModified());
+
+            DatacalDoc loaded = new DatacalDoc(file);
+            Assert.AreEqual(0, loaded.LoadConfigFile());
+            Assert.AreEqual(eInstrumentModel.MODEL_CALYS_150G, loaded.InstrModel);
+            Assert.IsTrue(loaded.GetInstrConfigurationList());
+            Assert.AreEqual("CFG A", loaded.InstrComponent.GetConfigurationName(loaded.InstrConfigList[0].InstrConfig));
+            Assert.AreEqual("BURST1", loaded.MemBurstList[0].MemBurst.Name);
+            StringAssert.EndsWith("doc-BURST1.dcb", loaded.MemBurstList[0].PathName);
+            Assert.IsTrue(File.Exists(loaded.MemBurstList[0].PathName));
+            Assert.AreEqual("PROC1", loaded.CalibProcList[0].GetName());
+            CalibReportElem loadedRep = loaded.CalibProcList[0].ReportList[0];
+            Assert.AreEqual("SN42", loadedRep.CalibReport.DeviceSerial);
+            Assert.AreSame(loaded.CalibProcList[0], loadedRep.ECalibProcRef);
+            Assert.IsFalse(loaded.IsModified());
+
+            loaded.CalibProcList[0].SetName("PROC2");
+            Assert.IsTrue(loaded.IsModified());
+        }
+
+        [Test]
+        public void BurstFile_LoadsBackWithItsPoints()
+        {
+            DatacalDoc doc = new DatacalDoc(eInstrumentModel.MODEL_CALYS_150G, Path.Combine(dir, "doc.dcc"));
+            MemBurstElem e = AddLocalBurst(doc, "B/1", 3.25, -1.0, 7.0);
+            StringAssert.EndsWith("doc-B_1.dcb", e.PathName);
+            StringAssert.EndsWith("doc-B_1-1.dcb", doc.GenerateBurstFileName("B/1"), "a taken file name gets a number");
+
+            MemoryBurst back = new MemoryBurst();
+            Assert.AreEqual(0, doc.LoadMemoryBurstFile(back, e.PathName, false));
+            Assert.AreEqual("B/1", back.Name);
+            Assert.AreEqual(3, back.LstMemoryPoints.Count);
+            Assert.AreEqual(-1.0, back.LstMemoryPoints[1].measure);
+            Assert.AreEqual(20.0, back.LstMemoryPoints[2].timeStamp);
+        }
+
+        [Test]
+        public void LoadConfigFile_RefusesAFileThatIsNotADocument()
+        {
+            string file = Path.Combine(dir, "notes.dcc");
+            File.WriteAllText(file, "not a document");
+            DatacalDoc doc = new DatacalDoc(file);
+            using (ModalAnswers answers = new ModalAnswers(ModalAnswers.Close(DialogResult.OK)))
+            {
+                Assert.AreEqual(-1, doc.LoadConfigFile());
+                Assert.AreEqual(0, answers.Pending, "the refusal is shown");
+            }
+            // Un burst n'est pas un document non plus
+            DatacalDoc doc2 = new DatacalDoc(eInstrumentModel.MODEL_CALYS_150G, Path.Combine(dir, "doc.dcc"));
+            MemBurstElem e = AddLocalBurst(doc2, "B1", 1.0);
+            using (new ModalAnswers(ModalAnswers.Close(DialogResult.OK)))
+                Assert.AreEqual(-1, new DatacalDoc(e.PathName).LoadConfigFile());
+        }
+
+        [Test]
+        public void Calcul_ComputesAFormulaOverTwoLocalBurstsAndReportsAnErrorAtItsPosition()
+        {
+            DatacalDoc doc = new DatacalDoc(eInstrumentModel.MODEL_CALYS_150G, Path.Combine(dir, "doc.dcc"));
+            AddLocalBurst(doc, "B1", 1.0, 2.0, 3.0);
+            AddLocalBurst(doc, "B2", 10.0, 20.0, 30.0);
+            foreach (MemBurstElem e in doc.MemBurstList)
+                e.MemBurst.LstMemoryPoints.Clear();         // les points sont relus depuis les .dcb
+
+            MemoryBurst result = new MemoryBurst();
+            CCalcul calcul = new CCalcul(result, doc);
+            int pos = 0;
+            Assert.AreEqual(eCalculErreur.IDS_VCALC_ERR_NOERROR, calcul.SetExpr("B(B1)+2*B(B2)", ref pos));
+            doc.CalculTimeStamp = 10.0;
+            double val = 0;
+            Assert.AreEqual(eCalculErreur.IDS_VCALC_ERR_NOERROR, calcul.DoCalc(ref val));
+            Assert.AreEqual(42.0, val, 1e-9);
+
+            pos = 0;
+            Assert.AreEqual(eCalculErreur.IDS_VCALC_ERR_NOTABURSTNAME, calcul.SetExpr("B(B1)+B(B9)", ref pos));
+            Assert.AreEqual(8, pos);
+        }
+    }
+}
