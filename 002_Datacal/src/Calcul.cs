@@ -1031,12 +1031,18 @@ namespace Datacal
             return ';';
         }
 
+        // The expression is upper-cased before it is compiled, so burst names compare upper-cased.
         private bool GetChanId(string sName, ref uint dwChanID)
         {
             if (_ddoc == null)
                 return false;
-            else
-                return _ddoc.GetMemoryBurstIdByName(sName, ref dwChanID);
+            foreach (MemBurstElem eBurst in _ddoc.MemBurstList)
+                if (eBurst.MemBurst.Name.ToUpper() == sName)
+                {
+                    dwChanID = eBurst.NumIdent;
+                    return true;
+                }
+            return false;
         }
 
         private bool GetChanName(uint dwChanID, string sName)
@@ -1393,7 +1399,8 @@ namespace Datacal
                 
                 szDocFic = _ddoc.ConfigFileName; // fichier de conf en cours
                 szECACRes = "";
-                Repert.RelToAbs(szECACRes,szDocFic, strMclChemin);
+                Repert.RelToAbs(ref szECACRes,szDocFic, strMclChemin);
+                strPath = szECACRes;
             }
            
 
@@ -2376,7 +2383,10 @@ namespace Datacal
 
        	private eCalculErreur CalcHeure(CCalcul calcul, ref double pdfVal)
 	    {
-            calcul.XTractDouble(ref pdfVal);
+            // CodeFctArgTime stores a TimeSpan; it is given in hours, as CT gives the current hour.
+            TimeSpan tsVal;
+            calcul.XTractTimeSpan(out tsVal);
+            pdfVal = tsVal.TotalHours;
             return eCalculErreur.IDS_VCALC_ERR_NOERROR;
 	    }
 

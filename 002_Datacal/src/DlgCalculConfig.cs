@@ -7,7 +7,6 @@ using System.Reflection;
 namespace Datacal {
 	public class DlgCalculConfig : Form {
 		private ResourceManager _resourceFile;
-		private bool _bDoNotCloseForm;
 		private eListBox[] _tlistbox;
 		private System.ComponentModel.IContainer components;
 		private TextBox tbExpr;
@@ -77,7 +76,6 @@ namespace Datacal {
 			this._tlistbox[7]  = new eListBox(this.lbMiscFunct		,true);
 
 			this._resourceFile = new ResourceManager("Datacal.Resource",Assembly.GetExecutingAssembly());
-			this._bDoNotCloseForm = false;
 		}
 
 
@@ -314,7 +312,6 @@ namespace Datacal {
 			// 
 			// btOk
 			// 
-			this.btOk.DialogResult = System.Windows.Forms.DialogResult.OK;
 			resources.ApplyResources(this.btOk, "btOk");
 			this.btOk.Name = "btOk";
 			this.btOk.UseVisualStyleBackColor = true;
@@ -357,7 +354,6 @@ namespace Datacal {
 			this.onLineHelpProvider.SetShowHelp(this, ((bool)(resources.GetObject("$this.ShowHelp"))));
 			this.ShowInTaskbar = false;
 			this.Load += new System.EventHandler(this.DlgCalculConfig_Load);
-			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.DlgCalculConfig_FormClosing);
 			this.groupBox1.ResumeLayout(false);
 			this.groupBox1.PerformLayout();
 			this.groupBox2.ResumeLayout(false);
@@ -640,12 +636,11 @@ namespace Datacal {
 			eCalculErreur	iErr;
 
 			iErr = (this._calcul.SetExpr(this.tbExpr.Text,ref iPosErr));
-			if (iErr != eCalculErreur.IDS_VCALC_ERR_NOERROR) {
-				// DialogResult.OK on the button would close the form after this handler runs. The
-				// flag makes FormClosing cancel that one close, keeping the dialog open for
-				// correction.
-				this._bDoNotCloseForm = true;
-
+			// The dialog closes with OK only on a formula that compiles; otherwise it stays open for
+			// correction.
+			if (iErr == eCalculErreur.IDS_VCALC_ERR_NOERROR)
+				this.DialogResult = DialogResult.OK;
+			else {
 				string strTemp = iErr.ToString();
 				// The error enum name doubles as the resource key. '®' in the stored text marks a
 				// line break.
@@ -655,17 +650,6 @@ namespace Datacal {
 				// error.
 				this.tbExpr.SelectionStart = iPosErr;
 				this.tbExpr.Focus();
-			}
-		}
-
-		private void DlgCalculConfig_FormClosing(object sender, FormClosingEventArgs e) {
-			// Resets the flag after cancelling, so a later Cancel or a successful OK still closes
-			// the dialog.
-			if (this._bDoNotCloseForm) {
-				// Cancels only one close attempt, so an OK that failed validation leaves the
-				// dialog open.
-				e.Cancel = true;
-				this._bDoNotCloseForm = false;
 			}
 		}
 

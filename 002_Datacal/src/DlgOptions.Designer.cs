@@ -196,7 +196,6 @@ namespace Datacal
             this.btBrowseLogo.AccessibleName = null;
             resources.ApplyResources(this.btBrowseLogo, "btBrowseLogo");
             this.btBrowseLogo.BackgroundImage = null;
-            this.btBrowseLogo.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btBrowseLogo.Font = null;
             this.onLineHelpProvider.SetHelpKeyword(this.btBrowseLogo, null);
             this.onLineHelpProvider.SetHelpNavigator(this.btBrowseLogo, ((System.Windows.Forms.HelpNavigator)(resources.GetObject("btBrowseLogo.HelpNavigator"))));
@@ -288,7 +287,6 @@ namespace Datacal
             this.ShowInTaskbar = false;
             this.TopMost = true;
             this.Load += new System.EventHandler(this.DlgOptions_Load);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.DlgOptions_FormClosing);
             this.General.ResumeLayout(false);
             this.tabLangue.ResumeLayout(false);
             this.groupBox2.ResumeLayout(false);

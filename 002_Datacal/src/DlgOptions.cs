@@ -11,11 +11,6 @@ namespace Datacal
 
         #region private vars
         private ResourceManager _resourceFile;
-        /// <summary>
-        /// btBrowseLogo has DialogResult Cancel, so clicking it would also close the dialog. This
-        /// flag lets FormClosing veto that one close.
-        /// </summary>
-        private Boolean _bFromFileDialog;
         #endregion
 
         #endregion
@@ -48,7 +43,6 @@ namespace Datacal
             InitializeComponent();
             onLineHelpProvider.HelpNamespace = DatacalApp.HelpFile;
             _resourceFile = new ResourceManager("Datacal.Resource", Assembly.GetExecutingAssembly());
-            _bFromFileDialog = false;
         }
 
         #endregion
@@ -75,9 +69,6 @@ namespace Datacal
                 dlg.Filter = strImgFilter + @"|*.bmp;*.jpg;*.gif;*.png;*.jpe";
             dlg.Title = _resourceFile.GetString("IDS_OPEN_IMAGE_FILES");
 
-            // The close request triggered by the button arrives after this handler returns, so the
-            // flag must be set here.
-            _bFromFileDialog = true;
             DialogResult result = dlg.ShowDialog();
 
             if (result == DialogResult.OK)
@@ -85,18 +76,6 @@ namespace Datacal
                 tbFileLogo.Text = dlg.FileName;
             }
             dlg.Dispose();
-        }
-
-
-        private void DlgOptions_FormClosing(object sender, FormClosingEventArgs e)
-        {
-            if (_bFromFileDialog)
-            {
-                // Cancelling clears the flag, so the next close through OK, Cancel or Escape goes
-                // ahead.
-                e.Cancel = true;
-                _bFromFileDialog = false;
-            }
         }
         #endregion
     }

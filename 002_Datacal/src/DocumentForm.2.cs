@@ -381,19 +381,20 @@ namespace Datacal
         /// </summary>
         private Panel CreateLinearitiesPanel()
         {
+            int xPos = 10;
 
             SuspendLayout();
             Panel panel = CreateGenericPanel(splitContainerMain.Panel2);
 
-            // Unlike the other panels, no read/write buttons are added here and no 3D border is
-            // set on the view.
+            // No 3D border is set on the view.
             Control oLay = _document.InstrComponent.CreateViewLinearities(panel, 10, 10);
             if (oLay != null)
             {
+                xPos += oLay.Height + 10;              // Save x position for the next control
                 onLineHelpProvider.SetHelpNavigator(oLay, HelpNavigator.Topic);
                 onLineHelpProvider.SetHelpKeyword(oLay, "Linearites.htm");
             }
-
+            CreateInstrReadWriteButtons(panel, 10, xPos, true, true);
 
             ResumeLayout();
             PerformLayout();
@@ -640,7 +641,7 @@ namespace Datacal
             ConfigElem oConfig = (ConfigElem)tvMainDoc.SelectedNode.Tag;
 
 
-            string sAsk = string.Format(_resourceFile.GetString("IDS_MEM_ASK_CONFIG_DELETE"), tvMainDoc.SelectedNode.Text);
+            string sAsk = string.Format(_resourceFile.GetString("IDS_MEM_ASK_CONFIG_DELETE"), Document.InstrComponent.GetConfigurationName(oConfig.InstrConfig));
             DialogResult res = MessageBox.Show(sAsk, DatacalApp.Title,
                                 MessageBoxButtons.YesNo,
                                 MessageBoxIcon.Question,

@@ -142,11 +142,9 @@ namespace Datacal
             i = 0;
             foreach (CalibrationPoint point in eReport.CalibReport.PointsList)
             {
-                // double.MaxValue in any of the three values marks a point with no valid reading.
-                // Once this flag is set it is not cleared, so this point and every later point get
-                // a difference of zero and no tolerance limits.
-                if ((point.trueMeasure == double.MaxValue) || (point.readMeasure == double.MaxValue) || (point.setPoint == double.MaxValue))
-                    isCalibPointError = true;
+                // double.MaxValue in any of the three values marks a point with no valid reading:
+                // it gets a difference of zero and no tolerance limits.
+                isCalibPointError = (point.trueMeasure == double.MaxValue) || (point.readMeasure == double.MaxValue) || (point.setPoint == double.MaxValue);
                 setPointTmp = 0;
                 // In the absolute method the reference is the true measure taken during
                 // calibration. Otherwise it is the requested set point. The same choice sets the

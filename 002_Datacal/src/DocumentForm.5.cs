@@ -405,9 +405,9 @@ namespace Datacal
 										MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
 					if (res == DialogResult.No)
 					{
-						// When the user answers No, the edited procedure is sent to the
-						// instrument. When the user answers Yes, a new local procedure is made
-						// from the snapshot instead.
+						// When the user answers No, the view goes back to the unchanged
+						// procedure. When the user answers Yes, a new local procedure is made
+						// from the edited copy instead.
 						this._document.InstrComponent.EditCalibrationProc(calibProcelem.CalibProc);
 						return;
 					}
@@ -582,7 +582,7 @@ namespace Datacal
 				return;
 			}
 			Document.CalibProcList.Remove(calibProcelemToDelete);
-			tvMainDoc.Nodes.Remove(tvMainDoc.SelectedNode);
+			tvMainDoc.SelectedNode.Remove();
 			this.DisplayCalibProcListPanel(this.listvLocalCalibProc, Document.CalibProcList, false);
 			// Selection goes back to the first root node, which must exist after the removal.
 			this.tvMainDoc.SelectedNode = tvMainDoc.Nodes[0];
@@ -598,7 +598,7 @@ namespace Datacal
 				return;
 			CalibProcElem calibprocelemRef = calibReportelemToDelete.ECalibProcRef;
 			calibprocelemRef.ReportList.Remove(calibReportelemToDelete);
-			tvMainDoc.Nodes.Remove(tvMainDoc.SelectedNode);
+			tvMainDoc.SelectedNode.Remove();
 			this.DisplayCalibProcListPanel(this.listvLocalCalibProc, Document.CalibProcList, false);
 			this.tvMainDoc.SelectedNode = tvMainDoc.Nodes[0];
 		}

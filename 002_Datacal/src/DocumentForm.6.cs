@@ -281,6 +281,7 @@ namespace Datacal
 			this.fichierToolStripMenuItem.MergeAction = System.Windows.Forms.MergeAction.MatchOnly;
 			this.fichierToolStripMenuItem.MergeIndex = 0;
 			this.fichierToolStripMenuItem.Name = "fichierToolStripMenuItem";
+			this.fichierToolStripMenuItem.DropDownOpening += new System.EventHandler(this.fichierToolStripMenuItem_DropDownOpening);
 			// 
 			// enregistrerToolStripMenuItem
 			// 

@@ -818,6 +818,12 @@ namespace Datacal
         #endregion
 
         #region Etat des menus:
+        // menu Fichier du document lorsqu'il n'est pas fusionné à celui de la fenêtre principale
+        private void fichierToolStripMenuItem_DropDownOpening(object sender, System.EventArgs e)
+        {
+            MenuFichier_DropDownOpening();
+        }
+
         /// <summary>
         /// appeleé par DatacalForm.OnMenuFichier_DropDownOpening
         /// </summary>

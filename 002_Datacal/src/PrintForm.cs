@@ -224,8 +224,7 @@ namespace Datacal
                 BindListReport srcRow = new BindListReport();
                 // double.MaxValue marks a failed reading from the instrument. Such a point is
                 // graphed at 0,0 and shown as the error text in the table.
-                if (cptEl.trueMeasure == double.MaxValue || cptEl.readMeasure == double.MaxValue || cptEl.setPoint == double.MaxValue)
-                    flgError = true;
+                flgError = (cptEl.trueMeasure == double.MaxValue || cptEl.readMeasure == double.MaxValue || cptEl.setPoint == double.MaxValue);
 
                 // For the second method the X value is the reference measure, not the setpoint.
                 if(proc.CalibProc.CalibrationMethod == eCalibratMethod.METHOD_ABSOLUTE)

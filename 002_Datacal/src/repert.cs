@@ -7,7 +7,9 @@ namespace Datacal {
 	/// </summary>
 	public class Repert {
 
-		private const string szPointPoint = @".." + @"\";
+		// Séparateur du système (\ sous Windows, / sous Mono/Linux)
+		private static readonly char Sep = System.IO.Path.DirectorySeparatorChar;
+		private static readonly string szPointPoint = @".." + Sep;
 
 
 		/// <summary>
@@ -17,7 +19,7 @@ namespace Datacal {
 		private static int DetnRepTot(string lpszFile) {
 			int	    nRepTot = 0;
 			for (int i = 0; i<lpszFile.Length; i++) {
-			    if (lpszFile[i]==@"\"[0]) nRepTot++;
+			    if (lpszFile[i]==Sep) nRepTot++;
 			    }
 			return nRepTot-1;
 			}
@@ -27,7 +29,7 @@ namespace Datacal {
 			for (int i = 0; i<lpszFile.Length; i++) {
 				// Stops at the first differing character or at the end of the shorter path.
 				if (i>=lpszRef.Length || lpszFile[i]!=lpszRef[i]) break;
-			    if (lpszFile[i]==@"\"[0]) nRepId++;
+			    if (lpszFile[i]==Sep) nRepId++;
 			    }
 			// With no shared folder, 0 is returned rather than -1.
 			if (nRepId<=0) return 0;
@@ -40,7 +42,7 @@ namespace Datacal {
 		private static string AvanceNrep(string lpszFile, int nRepId) {
 			int	    i;	    
 			for (i = 0; i<lpszFile.Length; ) 
-                if (lpszFile[i++]==@"\"[0]) 
+                if (lpszFile[i++]==Sep) 
                     if (nRepId-- <= 0) 
                         break;
 			if (i >= lpszFile.Length) 
@@ -60,7 +62,7 @@ namespace Datacal {
 			return lpszRel;
 			}
 
-		private static void CopynRep(string lpszFile, string lpszRef, int nRep) {
+		private static void CopynRep(ref string lpszFile, string lpszRef, int nRep) {
 			int	i;
 			lpszFile = @"";
 			// The loop ends only after a backslash, so lpszRef needs at least nRep+1 backslashes
@@ -69,7 +71,7 @@ namespace Datacal {
 			    char chr = lpszRef[i];
 				lpszFile += chr;
 			    i++;
-				if (chr==@"\"[0]) {
+				if (chr==Sep) {
 					if (nRep--<=0) 
                         break;
 					}
@@ -111,7 +113,7 @@ namespace Datacal {
 		/// <param name="lpszFile">den Dateipfad</param>
 		/// <param name="lpszRef">den Referenzpfad</param>
 		/// <param name="lpszRel">den relativen Pfad</param>
-		public static void RelToAbs(string lpszFile, string lpszRef, string lpszRel) {
+		public static void RelToAbs(ref string lpszFile, string lpszRef, string lpszRel) {
 			int	nRepTot;
 			int	nRepDif = 0;
 			string	lpsz;
@@ -124,12 +126,12 @@ namespace Datacal {
 			lpszFile = @"";
 			nRepTot = DetnRepTot(lpszRef);
 			if (nRepTot==0) {
-				CopynRep(lpszFile, lpszRef, 0);
+				CopynRep(ref lpszFile, lpszRef, 0);
 				}
 			else {
 				if (nRepTot>0) {
 		            lpsz = DetnRepPointPoint(lpsz, ref nRepDif);
-					CopynRep(lpszFile, lpszRef, nRepTot-nRepDif);
+					CopynRep(ref lpszFile, lpszRef, nRepTot-nRepDif);
 					}
 				}
 			lpszFile += lpsz;

@@ -55,9 +55,16 @@ namespace AoipInstrLib
 
         public object Clone() { return DataIO.Clone(this); }
 
-        public int GetSignature() { return DataIO.Signature(this); }
+        // Sur une liste neuve : la capacité et le compteur de modifications de la liste ne comptent pas
+        public int GetSignature()
+        {
+            MemoryBurst b = (MemoryBurst)MemberwiseClone();
+            b.LstMemoryPoints = new List<MemoryPoint>(LstMemoryPoints);
+            return DataIO.Signature(b);
+        }
 
         // Sans les points, seul l'en-tête est écrit ; relu sans les points, l'en-tête remplace celui-ci et les points restent.
+        // Relu avec les points (le .dcb) dans un burst qui a déjà son en-tête (celui du document, qui a pu être renommé), seuls les points sont repris.
         public void Serialize(Stream fs, bool withPoints)
         {
             List<MemoryPoint> points = LstMemoryPoints;
@@ -69,6 +76,13 @@ namespace AoipInstrLib
 
         public void Deserialize(Stream fs, bool withPoints)
         {
+            if (withPoints && Name.Length != 0)
+            {
+                MemoryBurst read = new MemoryBurst();
+                DataIO.ReadInto(fs, read);
+                LstMemoryPoints = read.LstMemoryPoints;
+                return;
+            }
             List<MemoryPoint> points = LstMemoryPoints;
             DataIO.ReadInto(fs, this);
             if (!withPoints)

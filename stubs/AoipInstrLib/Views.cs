@@ -30,6 +30,7 @@ namespace AoipInstrLib
 		public void Bind(object edited)
 		{
 			grid.SelectedObject = edited;
+			grid.Refresh();			// le même objet relu : la grille ne se recharge pas d'elle-même
 		}
 
 		public void RefreshAllControls()

@@ -1,5 +1,5 @@
 // Stand-in for Microsoft.Reporting.WinForms.ReportViewer, written from PrintForm: a plain report renderer's
-// viewer that shows the pages LocalReport renders (text parameters, data table, logo; no charts), one under another.
+// viewer that shows the pages LocalReport renders (the report's texts, table and logo; no charts), one under another.
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;

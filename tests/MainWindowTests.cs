@@ -1,0 +1,318 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using AoipInstrLib;
+using Datacal.Properties;
+using Microsoft.Win32;
+using NUnit.Framework;
+
+namespace Datacal.Tests
+{
+    // Fenêtre principale : démarrage et licence, nouveau / ouvrir / fichiers récents, fermeture, options,
+    // à propos, connexion depuis la fenêtre document
+    [TestFixture]
+    public class MainWindowTests
+    {
+        const string Instrument = "<Instrument Ident=\"CALYS 150 V2.10\" Name=\"Calys 150\" Serial=\"150-777\"/>";
+        string dir;
+        DatacalForm main;
+
+        [SetUp]
+        public void SetUp()
+        {
+            TestUtil.InitApp();
+            dir = TestUtil.NewFolder();
+        }
+
+        [TearDown]
+        public void TearDown()
+        {
+            TestUtil.Set("_docFileToOpen", "");
+            TestUtil.Set("_autoConnect", false);
+            if (main != null)
+            {
+                foreach (DatacalDoc d in DatacalApp.DocumentsList.ToArray())
+                    using (new ModalAnswers(ModalAnswers.Close(DialogResult.No)))
+                        d.DocForm.Close();
+                main.Dispose();
+                main = null;
+            }
+            Directory.Delete(dir, true);
+        }
+
+        static object Get(object o, string field)
+        {
+            return o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        static object Call(object o, string method, params object[] args)
+        {
+            return o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
+        }
+
+        // La licence de l'appli comme au démarrage : si aucune, LicTemp -tmp (au plus deux par registre)
+        static void EnsureLicence()
+        {
+            if (!DatacalApp.DLicence.ReadLicence())
+                using (new ModalAnswers(ModalAnswers.Close(DialogResult.OK)))
+                    Assert.IsTrue(DatacalApp.CreateTemporaryLicence(DatacalApp.DLicence));
+        }
+
+        // Fenêtre principale affichée ; l'avertissement de licence temporaire éventuel est fermé
+        DatacalForm ShowMain()
+        {
+            main = new DatacalForm();
+            using (new ModalAnswers(ModalAnswers.On<Licence.DlgInfoLicence>(null, DialogResult.Cancel)))
+                main.Show();
+            return main;
+        }
+
+        // Remplit le nom de fichier d'une boîte fichier (Mono) et la valide ; la boîte est d'abord placée dans le
+        // dossier du fichier, car Mono refuse la validation quand le dernier dossier retenu a été effacé
+        static Func<Form, bool> FileDialog(string path)
+        {
+            return delegate(Form f)
+            {
+                if (f.AcceptButton == null || f.GetType().Name != "DialogForm")
+                    return false;
+                foreach (Control c in f.Controls)
+                    if (c.GetType().Name == "MWFFileView")
+                        c.GetType().GetMethod("ChangeDirectory", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null,
+                            new Type[] { typeof(object), typeof(string) }, null).Invoke(c, new object[] { null, Path.GetDirectoryName(path) });
+                    else if (c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
+                        c.Text = path;
+                ((Button)f.AcceptButton).PerformClick();
+                return true;
+            };
+        }
+
+        string NewDocFile(string name)
+        {
+            string file = Path.Combine(dir, name);
+            Assert.AreEqual(0, new DatacalDoc(eInstrumentModel.MODEL_CALYS_150G, file).SaveConfigFile());
+            return file;
+        }
+
+        string FirstRecent()
+        {
+            ToolStripMenuItem recent = (ToolStripMenuItem)Get(main, "recentToolStripMenuItem");
+            return recent.DropDownItems.Count == 0 ? null : (string)recent.DropDownItems[0].Tag;
+        }
+
+        [Test]
+        public void D1_WithoutLicenceLicTempMakesATemporaryOneAndItsWarningCanBeSilenced()
+        {
+            Registry.LocalMachine.DeleteSubKeyTree(DatacalApp.HKEY_LMACHINE_REGISTRY_PATH + "\\Licences", false);
+            DatacalLic lic = DatacalApp.DLicence;
+            Assert.IsFalse(lic.ReadLicence());
+            using (ModalAnswers answers = new ModalAnswers(ModalAnswers.Close(DialogResult.OK)))
+            {
+                Assert.IsTrue(DatacalApp.CreateTemporaryLicence(lic), "LicTemp -tmp, then the licence reads back");
+                Assert.AreEqual(1, answers.Pending);
+            }
+            Assert.AreEqual(30, lic.GetRemainingDays());
+            Assert.IsFalse(lic.IsLicenceExpired());
+
+            // L'avertissement montre les jours restants ; "ne plus afficher" est gardé dans HKCU
+            DatacalApp.SetUserRegistryValue("Options", "WarnTempLicence", 1, RegistryValueKind.DWord);
+            string line1 = null;
+            main = new DatacalForm();
+            using (ModalAnswers answers = new ModalAnswers(ModalAnswers.On<Licence.DlgInfoLicence>(delegate(Licence.DlgInfoLicence d)
+            {
+                line1 = d.Ligne1Text;
+                ((CheckBox)Get(d, "cbAffMess")).Checked = true;
+            }, DialogResult.Cancel)))
+            {
+                main.Show();
+                Assert.AreEqual(0, answers.Pending);
+            }
+            StringAssert.Contains("30", line1);
+            Assert.AreEqual(0, DatacalApp.GetUserRegistryValue("Options", "WarnTempLicence", 1));
+        }
+
+        [Test]
+        public void D2_NewRefusesAnExistingNameThenCreatesOpensAndListsTheDocument()
+        {
+            ShowMain();
+            string existing = Path.Combine(dir, "old.dcc"), file = Path.Combine(dir, "new.dcc");
+            File.WriteAllText(existing, "keep");
+            using (ModalAnswers answers = new ModalAnswers(
+                ModalAnswers.On<DlgInstrChoice>(delegate(DlgInstrChoice d) { ((ComboBox)Get(d, "cbChoice")).SelectedIndex = 3; }, DialogResult.OK),
+                FileDialog(existing), ModalAnswers.Close(DialogResult.OK), FileDialog(file)))
+            {
+                Call(main, "nouveauToolStripMenuItem_Click", null, EventArgs.Empty);
+                Assert.AreEqual(0, answers.Pending);
+            }
+            Assert.AreEqual("keep", File.ReadAllText(existing));
+            DatacalDoc doc = DatacalApp.DocumentsList.Find(delegate(DatacalDoc d) { return d.ConfigFileName == file; });
+            Assert.AreEqual(eInstrumentModel.MODEL_TCTM_550, doc.InstrModel);
+            Assert.AreSame(main, doc.DocForm.MdiParent);
+            Assert.AreEqual(file, FirstRecent());
+            DatacalDoc back = new DatacalDoc(file);
+            Assert.AreEqual(0, back.LoadConfigFile());
+            Assert.AreEqual(eInstrumentModel.MODEL_TCTM_550, back.InstrModel);
+        }
+
+        [Test]
+        public void D3_OpenListsTheFileAndARecentFileThatNoLongerLoadsLeavesTheList()
+        {
+            ShowMain();
+            string file = NewDocFile("a.dcc");
+            DatacalDoc doc = (DatacalDoc)Call(main, "DoOpenDocument", file);
+            Assert.IsTrue(DatacalApp.DocumentsList.Contains(doc));
+            Assert.AreSame(main, doc.DocForm.MdiParent);
+            Assert.AreEqual(file, FirstRecent());
+
+            doc.DocForm.Close();
+            Assert.IsFalse(DatacalApp.DocumentsList.Contains(doc));
+            File.WriteAllText(file, "damaged");
+            using (ModalAnswers answers = new ModalAnswers(ModalAnswers.Close(DialogResult.OK)))
+            {
+                main.OpenMRUFile(file);
+                Assert.AreEqual(0, answers.Pending, "the load error is shown");
+            }
+            Assert.AreEqual(0, DatacalApp.DocumentsList.Count);
+            Assert.AreNotEqual(file, FirstRecent());
+        }
+
+        [Test]
+        public void D4_ClosingAModifiedDocumentAsksAndCancelKeepsItOpenYesSavesIt()
+        {
+            ShowMain();
+            string file = NewDocFile("a.dcc");
+            DatacalDoc doc = (DatacalDoc)Call(main, "DoOpenDocument", file);
+            Assert.IsFalse(doc.IsModified());
+            doc.InstrComponent.CreateNewConfiguration("CFG X");
+            Assert.IsTrue(doc.IsModified());
+
+            using (ModalAnswers answers = new ModalAnswers(ModalAnswers.Close(DialogResult.Cancel)))
+            {
+                Call(main, "fermerToolStripMenuItem_Click", null, EventArgs.Empty);
+                Assert.AreEqual(0, answers.Pending);
+            }
+            Assert.IsFalse(doc.DocForm.IsDisposed);
+            Assert.IsTrue(DatacalApp.DocumentsList.Contains(doc));
+
+            using (new ModalAnswers(ModalAnswers.Close(DialogResult.Yes)))
+                doc.DocForm.Close();
+            Assert.IsFalse(DatacalApp.DocumentsList.Contains(doc));
+            DatacalDoc back = new DatacalDoc(file);
+            Assert.AreEqual(0, back.LoadConfigFile());
+            Assert.IsTrue(back.GetInstrConfigurationList());
+            Assert.AreEqual("CFG X", back.InstrComponent.GetConfigurationName(back.InstrConfigList[0].InstrConfig));
+        }
+
+        [Test]
+        public void D5_OptionsMapLanguageAndLogoToTheSettingsAndBack()
+        {
+            ShowMain();
+            string logo = Path.Combine(dir, "logo.png");
+            File.WriteAllText(logo, "");
+            Func<Form, bool> browse = delegate(Form f)
+            {
+                if (!(f is DlgOptions))
+                    return false;
+                ((TabControl)Get(f, "General")).SelectedIndex = 1;
+                f.BeginInvoke((MethodInvoker)delegate { ((Button)Get(f, "btBrowseLogo")).PerformClick(); });
+                return true;
+            };
+            string browsed = null;
+            try
+            {
+                using (ModalAnswers answers = new ModalAnswers(browse, FileDialog(logo), ModalAnswers.On<DlgOptions>(delegate(DlgOptions d)
+                {
+                    browsed = d.ImpLogoPath;
+                    d.LangDefault = false;
+                    d.LangChoice = 3;
+                }, DialogResult.OK)))
+                {
+                    Call(main, "DoDisplayOptions");
+                    Assert.AreEqual(0, answers.Pending);
+                }
+                Assert.AreEqual(logo, browsed, "Browse fills the path and leaves the dialog open");
+                Assert.AreEqual("it-IT", Settings.Default.AppLanguage);
+                Assert.AreEqual(logo, Settings.Default.PrintLogoPath);
+
+                int choice = -1;
+                bool langDefault = true;
+                using (new ModalAnswers(ModalAnswers.On<DlgOptions>(delegate(DlgOptions d)
+                {
+                    choice = d.LangChoice;
+                    langDefault = d.LangDefault;
+                    d.LangChoice = 0;
+                }, DialogResult.Cancel)))
+                    Call(main, "DoDisplayOptions");
+                Assert.AreEqual(3, choice);
+                Assert.IsFalse(langDefault);
+                Assert.AreEqual("it-IT", Settings.Default.AppLanguage, "Cancel keeps the settings");
+
+                using (new ModalAnswers(ModalAnswers.On<DlgOptions>(delegate(DlgOptions d) { d.LangDefault = true; }, DialogResult.OK)))
+                    Call(main, "DoDisplayOptions");
+                Assert.AreEqual("", Settings.Default.AppLanguage);
+            }
+            finally
+            {
+                Settings.Default.AppLanguage = Settings.Default.PrintLogoPath = "";
+            }
+        }
+
+        [Test]
+        public void D7_RecordLicenceRefusesATextMadeForAnotherPcAndRecordsOneForThisPc()
+        {
+            EnsureLicence();
+            string regPath = TestUtil.NewFolder();
+            Assert.AreEqual(0, LicTempTests.RunLicTemp(regPath, "-tmp"));
+            System.Xml.XmlDocument xml = new System.Xml.XmlDocument();
+            xml.Load(Path.Combine(regPath, "LocalMachine/software/dortalix/datacal/licences/values.xml"));
+            string made = xml.DocumentElement.FirstChild.InnerText;
+            Directory.Delete(regPath, true);
+            string[] parts = made.Split('|');
+            string other = parts[0] + "|" + (parts[1] == "0000-0000-0000-0000" ? "0000-0000-0000-0001" : "0000-0000-0000-0000") + "|" + parts[2];
+            string before = DatacalApp.DLicence.GetLicence();
+
+            using (ModalAnswers answers = new ModalAnswers(
+                ModalAnswers.On<DlgGetLine>(delegate(DlgGetLine d) { d.LineText = other; }, DialogResult.OK), ModalAnswers.Close(DialogResult.OK)))
+            {
+                Assert.IsFalse(AboutBox.DoRecordLicence());
+                Assert.AreEqual(0, answers.Pending, "the refusal is shown");
+            }
+            Assert.AreEqual(before, DatacalApp.DLicence.GetLicence());
+
+            string licFile = Path.Combine(Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH"), "LocalMachine/software/dortalix/datacal/licences/values.xml");
+            using (new ModalAnswers(ModalAnswers.On<DlgGetLine>(delegate(DlgGetLine d) { d.LineText = made; }, DialogResult.OK), ModalAnswers.Close(DialogResult.OK)))
+                Assert.IsTrue(AboutBox.DoRecordLicence(), "LicTemp -lic records it");
+            StringAssert.Contains(made, File.ReadAllText(licFile));
+        }
+
+        [Test]
+        public void C1_CommandLineOpensAndConnectsThenTheDocumentWindowDisconnectsAndAMissingInstrumentFileStaysDisconnected()
+        {
+            EnsureLicence();
+            string file = NewDocFile("a.dcc"), instr = Path.Combine(dir, "Instrument.xml");
+            File.WriteAllText(instr, Instrument);
+            TestUtil.Set("_docFileToOpen", file);
+            TestUtil.Set("_autoConnect", true);
+            ShowMain();
+            DatacalDoc doc = DatacalApp.DocumentsList.Find(delegate(DatacalDoc d) { return d.ConfigFileName == file; });
+            Assert.IsTrue(doc.InstrComponent.IsConnected());
+            // D8 : la barre d'état montre l'instrument du document actif
+            StringAssert.EndsWith("Calys 150", ((Label)Get(main, "lbStatStripInstr")).Text);
+            StringAssert.EndsWith("150-777", ((Label)Get(main, "lbStatStripSerial")).Text);
+
+            Button bt = (Button)Get(doc.DocForm, "btConnection");
+            bt.PerformClick();
+            Assert.IsFalse(doc.InstrComponent.IsConnected());
+            Assert.AreEqual(DatacalApp.ResourceFile.GetString("IDS_INSTR_CONNECT"), bt.Text);
+
+            File.Delete(instr);
+            using (ModalAnswers answers = new ModalAnswers(ModalAnswers.Close(DialogResult.OK)))
+            {
+                bt.PerformClick();
+                Assert.AreEqual(0, answers.Pending, "the stand-in says why");
+            }
+            Assert.IsFalse(doc.InstrComponent.IsConnected());
+            Assert.AreEqual(DatacalApp.ResourceFile.GetString("IDS_INSTR_CONNECT"), bt.Text);
+        }
+    }
+}
