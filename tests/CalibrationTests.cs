@@ -36,8 +36,6 @@ namespace Datacal.Tests
             TestUtil.InitApp();
             if (DatacalApp.MainForm == null)    // la boîte d'attente de lecture se centre sur la fenêtre principale
                 TestUtil.Set("mainForm", new DatacalForm());
-            // La boîte d'enregistrement de Mono retombe sur le Bureau quand son dernier dossier (celui d'un test) est effacé
-            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
             dir = TestUtil.NewFolder();
             instrFile = Path.Combine(dir, "Instrument.xml");
             File.WriteAllText(instrFile, Xml);

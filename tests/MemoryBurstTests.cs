@@ -337,8 +337,6 @@ namespace Datacal.Tests
         public void Linearisation_CorrectsWithACurveOfATableFile_ChosenInTheEditor()
         {
             File.WriteAllText(Path.Combine(dir, "lin.txt"), "PT100\tA\t0;0.5\t50;49\t100;101\nTC-K\tB\t0;1\t100;98\n");
-            // La boîte fichier de Mono se rabat sur le bureau quand son dernier dossier a disparu
-            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
             CCalcul calcul = new CCalcul(new MemoryBurst(), doc);
             using (DlgCalculConfig dlg = new DlgCalculConfig())
             {

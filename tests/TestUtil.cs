@@ -14,6 +14,8 @@ namespace Datacal.Tests
         // Ce que Main initialise avant d'ouvrir la fenêtre principale (sans la licence ni Application.Run)
         public static void InitApp()
         {
+            // La boîte d'enregistrement de Mono retombe sur le Bureau quand son dernier dossier (celui d'un test) est effacé
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
             if (DatacalApp.ResourceFile != null)
                 return;
             Set("_resourceFile", new ResourceManager("Datacal.Resource", typeof(DatacalApp).Assembly));
