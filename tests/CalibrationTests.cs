@@ -56,12 +56,12 @@ namespace Datacal.Tests
 
         object Field(string name)
         {
-            return typeof(DocumentForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+            return TestUtil.Get(form, name);
         }
 
         void Call(string handler, params object[] args)
         {
-            typeof(DocumentForm).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
+            TestUtil.Call(form, handler, args);
         }
 
         void Answered(string handler, params Func<Form, bool>[] answers)

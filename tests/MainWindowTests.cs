@@ -41,16 +41,6 @@ namespace Datacal.Tests
             Directory.Delete(dir, true);
         }
 
-        static object Get(object o, string field)
-        {
-            return o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-        }
-
-        static object Call(object o, string method, params object[] args)
-        {
-            return o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
-        }
-
         // La licence de l'appli comme au démarrage : si aucune, LicTemp -tmp (au plus deux par registre)
         static void EnsureLicence()
         {
@@ -68,25 +58,6 @@ namespace Datacal.Tests
             return main;
         }
 
-        // Remplit le nom de fichier d'une boîte fichier (Mono) et la valide ; la boîte est d'abord placée dans le
-        // dossier du fichier, car Mono refuse la validation quand le dernier dossier retenu a été effacé
-        static Func<Form, bool> FileDialog(string path)
-        {
-            return delegate(Form f)
-            {
-                if (f.AcceptButton == null || f.GetType().Name != "DialogForm")
-                    return false;
-                foreach (Control c in f.Controls)
-                    if (c.GetType().Name == "MWFFileView")
-                        c.GetType().GetMethod("ChangeDirectory", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null,
-                            new Type[] { typeof(object), typeof(string) }, null).Invoke(c, new object[] { null, Path.GetDirectoryName(path) });
-                    else if (c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
-                        c.Text = path;
-                ((Button)f.AcceptButton).PerformClick();
-                return true;
-            };
-        }
-
         string NewDocFile(string name)
         {
             string file = Path.Combine(dir, name);
@@ -96,7 +67,7 @@ namespace Datacal.Tests
 
         string FirstRecent()
         {
-            ToolStripMenuItem recent = (ToolStripMenuItem)Get(main, "recentToolStripMenuItem");
+            ToolStripMenuItem recent = (ToolStripMenuItem)TestUtil.Get(main, "recentToolStripMenuItem");
             return recent.DropDownItems.Count == 0 ? null : (string)recent.DropDownItems[0].Tag;
         }
 
@@ -121,7 +92,7 @@ namespace Datacal.Tests
             using (ModalAnswers answers = new ModalAnswers(ModalAnswers.On<Licence.DlgInfoLicence>(delegate(Licence.DlgInfoLicence d)
             {
                 line1 = d.Ligne1Text;
-                ((CheckBox)Get(d, "cbAffMess")).Checked = true;
+                ((CheckBox)TestUtil.Get(d, "cbAffMess")).Checked = true;
             }, DialogResult.Cancel)))
             {
                 main.Show();
@@ -138,10 +109,10 @@ namespace Datacal.Tests
             string existing = Path.Combine(dir, "old.dcc"), file = Path.Combine(dir, "new.dcc");
             File.WriteAllText(existing, "keep");
             using (ModalAnswers answers = new ModalAnswers(
-                ModalAnswers.On<DlgInstrChoice>(delegate(DlgInstrChoice d) { ((ComboBox)Get(d, "cbChoice")).SelectedIndex = 3; }, DialogResult.OK),
-                FileDialog(existing), ModalAnswers.Close(DialogResult.OK), FileDialog(file)))
+                ModalAnswers.On<DlgInstrChoice>(delegate(DlgInstrChoice d) { ((ComboBox)TestUtil.Get(d, "cbChoice")).SelectedIndex = 3; }, DialogResult.OK),
+                ModalAnswers.FileDialog(existing), ModalAnswers.Close(DialogResult.OK), ModalAnswers.FileDialog(file)))
             {
-                Call(main, "nouveauToolStripMenuItem_Click", null, EventArgs.Empty);
+                TestUtil.Call(main, "nouveauToolStripMenuItem_Click", null, EventArgs.Empty);
                 Assert.AreEqual(0, answers.Pending);
             }
             Assert.AreEqual("keep", File.ReadAllText(existing));
@@ -159,7 +130,7 @@ namespace Datacal.Tests
         {
             ShowMain();
             string file = NewDocFile("a.dcc");
-            DatacalDoc doc = (DatacalDoc)Call(main, "DoOpenDocument", file);
+            DatacalDoc doc = (DatacalDoc)TestUtil.Call(main, "DoOpenDocument", file);
             Assert.IsTrue(DatacalApp.DocumentsList.Contains(doc));
             Assert.AreSame(main, doc.DocForm.MdiParent);
             Assert.AreEqual(file, FirstRecent());
@@ -181,14 +152,14 @@ namespace Datacal.Tests
         {
             ShowMain();
             string file = NewDocFile("a.dcc");
-            DatacalDoc doc = (DatacalDoc)Call(main, "DoOpenDocument", file);
+            DatacalDoc doc = (DatacalDoc)TestUtil.Call(main, "DoOpenDocument", file);
             Assert.IsFalse(doc.IsModified());
             doc.InstrComponent.CreateNewConfiguration("CFG X");
             Assert.IsTrue(doc.IsModified());
 
             using (ModalAnswers answers = new ModalAnswers(ModalAnswers.Close(DialogResult.Cancel)))
             {
-                Call(main, "fermerToolStripMenuItem_Click", null, EventArgs.Empty);
+                TestUtil.Call(main, "fermerToolStripMenuItem_Click", null, EventArgs.Empty);
                 Assert.AreEqual(0, answers.Pending);
             }
             Assert.IsFalse(doc.DocForm.IsDisposed);
@@ -213,21 +184,21 @@ namespace Datacal.Tests
             {
                 if (!(f is DlgOptions))
                     return false;
-                ((TabControl)Get(f, "General")).SelectedIndex = 1;
-                f.BeginInvoke((MethodInvoker)delegate { ((Button)Get(f, "btBrowseLogo")).PerformClick(); });
+                ((TabControl)TestUtil.Get(f, "General")).SelectedIndex = 1;
+                f.BeginInvoke((MethodInvoker)delegate { ((Button)TestUtil.Get(f, "btBrowseLogo")).PerformClick(); });
                 return true;
             };
             string browsed = null;
             try
             {
-                using (ModalAnswers answers = new ModalAnswers(browse, FileDialog(logo), ModalAnswers.On<DlgOptions>(delegate(DlgOptions d)
+                using (ModalAnswers answers = new ModalAnswers(browse, ModalAnswers.FileDialog(logo), ModalAnswers.On<DlgOptions>(delegate(DlgOptions d)
                 {
                     browsed = d.ImpLogoPath;
                     d.LangDefault = false;
                     d.LangChoice = 3;
                 }, DialogResult.OK)))
                 {
-                    Call(main, "DoDisplayOptions");
+                    TestUtil.Call(main, "DoDisplayOptions");
                     Assert.AreEqual(0, answers.Pending);
                 }
                 Assert.AreEqual(logo, browsed, "Browse fills the path and leaves the dialog open");
@@ -242,13 +213,13 @@ namespace Datacal.Tests
                     langDefault = d.LangDefault;
                     d.LangChoice = 0;
                 }, DialogResult.Cancel)))
-                    Call(main, "DoDisplayOptions");
+                    TestUtil.Call(main, "DoDisplayOptions");
                 Assert.AreEqual(3, choice);
                 Assert.IsFalse(langDefault);
                 Assert.AreEqual("it-IT", Settings.Default.AppLanguage, "Cancel keeps the settings");
 
                 using (new ModalAnswers(ModalAnswers.On<DlgOptions>(delegate(DlgOptions d) { d.LangDefault = true; }, DialogResult.OK)))
-                    Call(main, "DoDisplayOptions");
+                    TestUtil.Call(main, "DoDisplayOptions");
                 Assert.AreEqual("", Settings.Default.AppLanguage);
             }
             finally
@@ -297,10 +268,10 @@ namespace Datacal.Tests
             DatacalDoc doc = DatacalApp.DocumentsList.Find(delegate(DatacalDoc d) { return d.ConfigFileName == file; });
             Assert.IsTrue(doc.InstrComponent.IsConnected());
             // D8 : la barre d'état montre l'instrument du document actif
-            StringAssert.EndsWith("Calys 150", ((Label)Get(main, "lbStatStripInstr")).Text);
-            StringAssert.EndsWith("150-777", ((Label)Get(main, "lbStatStripSerial")).Text);
+            StringAssert.EndsWith("Calys 150", ((Label)TestUtil.Get(main, "lbStatStripInstr")).Text);
+            StringAssert.EndsWith("150-777", ((Label)TestUtil.Get(main, "lbStatStripSerial")).Text);
 
-            Button bt = (Button)Get(doc.DocForm, "btConnection");
+            Button bt = (Button)TestUtil.Get(doc.DocForm, "btConnection");
             bt.PerformClick();
             Assert.IsFalse(doc.InstrComponent.IsConnected());
             Assert.AreEqual(DatacalApp.ResourceFile.GetString("IDS_INSTR_CONNECT"), bt.Text);

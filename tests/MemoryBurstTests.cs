@@ -52,31 +52,21 @@ namespace Datacal.Tests
             Directory.Delete(dir, true);
         }
 
-        static object Get(object o, string name)
-        {
-            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-        }
-
-        static void Invoke(object o, string method, params object[] args)
-        {
-            o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
-        }
-
-        void Call(string handler, params object[] args) { Invoke(form, handler, args); }
+        void Call(string handler, params object[] args) { TestUtil.Call(form, handler, args); }
 
         // Clic d'un bouton du formulaire ; chaque boîte ouverte en chemin reçoit sa réponse
         void Click(string handler, string button, params Func<Form, bool>[] answers)
         {
             using (ModalAnswers m = new ModalAnswers(answers))
             {
-                Call(handler, Get(form, button), EventArgs.Empty);
+                Call(handler, TestUtil.Get(form, button), EventArgs.Empty);
                 Assert.AreEqual(0, m.Pending, handler + ": every box was asked");
             }
         }
 
-        ListView List(string name) { return (ListView)Get(form, name); }
+        ListView List(string name) { return (ListView)TestUtil.Get(form, name); }
 
-        TreeView Tree { get { return (TreeView)Get(form, "tvMainDoc"); } }
+        TreeView Tree { get { return (TreeView)TestUtil.Get(form, "tvMainDoc"); } }
 
         MemBurstElem Local(string name) { return doc.GetMemoryBurstElemByName(name); }
 
@@ -115,22 +105,7 @@ namespace Datacal.Tests
                 if (!(f is T))
                     return false;
                 fill((T)f);
-                f.BeginInvoke((MethodInvoker)delegate { ((Button)Get(f, button)).PerformClick(); });
-                return true;
-            };
-        }
-
-        // Boîte fichier de Mono : le nom est saisi puis validé
-        static Func<Form, bool> FileDialog(string path)
-        {
-            return delegate(Form f)
-            {
-                if (f.AcceptButton == null || f.GetType().Name != "DialogForm")
-                    return false;
-                foreach (Control c in f.Controls)
-                    if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
-                        c.Text = path;
-                ((Button)f.AcceptButton).PerformClick();
+                f.BeginInvoke((MethodInvoker)delegate { ((Button)TestUtil.Get(f, button)).PerformClick(); });
                 return true;
             };
         }
@@ -188,7 +163,7 @@ namespace Datacal.Tests
             Call("DisplayLocalBurstListPanel");
             Check("lstvLocalBurst", "TEMP1");
             string csv = Path.Combine(dir, "t.csv");
-            Click("btExportLocalBurst_Click", "btExportLocalBurst", FileDialog(csv));
+            Click("btExportLocalBurst_Click", "btExportLocalBurst", ModalAnswers.FileDialog(csv));
             string[] lines = File.ReadAllLines(csv);
             Assert.AreEqual(new string[] { "Burst name;TEMP1", "Number of points;3" }, new string[] { lines[0], lines[1] });
             int rows = Array.IndexOf(lines, "Time;Measure");
@@ -203,8 +178,8 @@ namespace Datacal.Tests
             ReadBursts("TEMP1", "LOOP");
             MemBurstElem loop = Local("LOOP");
             Local("TEMP1").MemBurst.LstMemoryPoints.Clear();
-            ScatterGraph graph = (ScatterGraph)Get(form, "burstGraph");
-            Legend legend = (Legend)Get(form, "burstLegend");
+            ScatterGraph graph = (ScatterGraph)TestUtil.Get(form, "burstGraph");
+            Legend legend = (Legend)TestUtil.Get(form, "burstLegend");
             int plots = graph.Plots.Count;      // avec le tracé caché du formulaire
             Tree.SelectedNode = Tree.Nodes[0].Nodes[0];
             Assert.AreEqual("TEMP1", List("lstDisplayBurst").Items[0].SubItems[1].Text);
@@ -261,10 +236,10 @@ namespace Datacal.Tests
             {
                 string[] texts = { "tbName", name, "tbFormula", formula, "tbPointsQty", "3", "tbPeriod", "2", "tbDelay", "1" };
                 for (int i = 0; i < texts.Length; i += 2)
-                    ((TextBox)Get(d, texts[i])).Text = texts[i + 1];
-                ((RadioButton)Get(d, source == null ? "rbPointsQtySpec" : "rbPointsQtyBurst")).Checked = true;
-                ((RadioButton)Get(d, source == null ? "rbPeriodSpec" : "rbPeriodBurst")).Checked = true;
-                ((ComboBox)Get(d, "cbBurstPointsQty")).Text = ((ComboBox)Get(d, "cbBurstPeriod")).Text = source;
+                    ((TextBox)TestUtil.Get(d, texts[i])).Text = texts[i + 1];
+                ((RadioButton)TestUtil.Get(d, source == null ? "rbPointsQtySpec" : "rbPointsQtyBurst")).Checked = true;
+                ((RadioButton)TestUtil.Get(d, source == null ? "rbPeriodSpec" : "rbPeriodBurst")).Checked = true;
+                ((ComboBox)TestUtil.Get(d, "cbBurstPointsQty")).Text = ((ComboBox)TestUtil.Get(d, "cbBurstPeriod")).Text = source;
             }, "btOk");
         }
 
@@ -307,13 +282,13 @@ namespace Datacal.Tests
             using (DlgCalculConfig dlg = new DlgCalculConfig())
             {
                 dlg.Calcul = calcul;
-                TextBox expr = (TextBox)Get(dlg, "tbExpr");
+                TextBox expr = (TextBox)TestUtil.Get(dlg, "tbExpr");
                 using (ModalAnswers m = new ModalAnswers(
                     Fill<DlgCalculConfig>(delegate(DlgCalculConfig d)
                     {
-                        ListBox bursts = (ListBox)Get(d, "lbBurst");
+                        ListBox bursts = (ListBox)TestUtil.Get(d, "lbBurst");
                         bursts.SelectedIndex = 0;
-                        Invoke(d, "lbBurst_DoubleClick", bursts, EventArgs.Empty);
+                        TestUtil.Call(d, "lbBurst_DoubleClick", bursts, EventArgs.Empty);
                         expr.Text += "*(X+1";
                     }, "btOk"),
                     Box(DialogResult.OK),
@@ -342,19 +317,19 @@ namespace Datacal.Tests
             {
                 dlg.Calcul = calcul;
                 dlg.Show();
-                ListBox lin = (ListBox)Get(dlg, "lbLinFunct");
+                ListBox lin = (ListBox)TestUtil.Get(dlg, "lbLinFunct");
                 lin.SelectedIndex = 0;
-                using (ModalAnswers m = new ModalAnswers(FileDialog(Path.Combine(dir, "lin.txt")),
-                    ModalAnswers.On<DlgSelInListe>(d => ((ListBox)Get(d, "lbListe")).SelectedIndex = 1, DialogResult.OK)))
+                using (ModalAnswers m = new ModalAnswers(ModalAnswers.FileDialog(Path.Combine(dir, "lin.txt")),
+                    ModalAnswers.On<DlgSelInListe>(d => ((ListBox)TestUtil.Get(d, "lbListe")).SelectedIndex = 1, DialogResult.OK)))
                 {
-                    Invoke(dlg, "lbLinFunct_DoubleClick", lin, EventArgs.Empty);
+                    TestUtil.Call(dlg, "lbLinFunct_DoubleClick", lin, EventArgs.Empty);
                     Assert.AreEqual(0, m.Pending);
                 }
-                TextBox expr = (TextBox)Get(dlg, "tbExpr");
+                TextBox expr = (TextBox)TestUtil.Get(dlg, "tbExpr");
                 Assert.AreEqual("CORRSEG(<value>;lin.txt;TC-K)", expr.Text, "the file is kept relative to the document");
                 Assert.AreEqual("<value>", expr.SelectedText);
                 expr.SelectedText = "50";
-                Invoke(dlg, "btOk_Click", null, EventArgs.Empty);
+                TestUtil.Call(dlg, "btOk_Click", null, EventArgs.Empty);
             }
             double val = 0;
             Assert.AreEqual(eCalculErreur.IDS_VCALC_ERR_NOERROR, calcul.DoCalc(ref val));

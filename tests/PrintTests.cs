@@ -88,7 +88,7 @@ namespace Datacal.Tests
 
         static Dictionary<string, string> Params(PrintForm f)
         {
-            return (Dictionary<string, string>)typeof(LocalReport).GetField("values", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f.Report);
+            return (Dictionary<string, string>)TestUtil.Get(f.Report, "values");
         }
 
         static List<BindListReport> Rows(PrintForm f)
@@ -205,7 +205,7 @@ namespace Datacal.Tests
                 string text = null;
                 using (ModalAnswers m = new ModalAnswers(delegate(Form box)
                 {
-                    text = (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
+                    text = (string)TestUtil.Get(box, "msgbox_text");
                     return ModalAnswers.Close(DialogResult.OK)(box);
                 }))
                 {
@@ -213,7 +213,7 @@ namespace Datacal.Tests
                     Assert.AreEqual(0, m.Pending, "a box was shown");
                 }
                 StringAssert.StartsWith("This printer is not available", text);
-                List<Stream> streams = (List<Stream>)typeof(ExportationReport).GetField("m_streams", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(export);
+                List<Stream> streams = (List<Stream>)TestUtil.Get(export, "m_streams");
                 Assert.AreEqual(pages, streams.Count);
                 foreach (Stream s in streams)
                 {

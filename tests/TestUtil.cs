@@ -46,6 +46,17 @@ namespace Datacal.Tests
             typeof(DatacalApp).GetField(field, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, value);
         }
 
+        // Champ privé / méthode privée (gestionnaire d'événement) d'un objet du programme
+        public static object Get(object o, string field)
+        {
+            return o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        public static object Call(object o, string method, params object[] args)
+        {
+            return o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
+        }
+
         public static string NewFolder()
         {
             string dir = Path.Combine(Path.GetTempPath(), "datacal-" + Guid.NewGuid().ToString("N"));
@@ -100,6 +111,25 @@ namespace Datacal.Tests
                 if (fill != null)
                     fill((T)f);
                 f.DialogResult = result;
+                return true;
+            };
+        }
+
+        // Remplit le nom de fichier d'une boîte fichier (Mono) et la valide ; la boîte est d'abord placée dans le
+        // dossier du fichier, car Mono refuse la validation quand le dernier dossier retenu a été effacé
+        public static Func<Form, bool> FileDialog(string path)
+        {
+            return delegate(Form f)
+            {
+                if (f.AcceptButton == null || f.GetType().Name != "DialogForm")
+                    return false;
+                foreach (Control c in f.Controls)
+                    if (c.GetType().Name == "MWFFileView")
+                        c.GetType().GetMethod("ChangeDirectory", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null,
+                            new Type[] { typeof(object), typeof(string) }, null).Invoke(c, new object[] { null, Path.GetDirectoryName(path) });
+                    else if (c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
+                        c.Text = path;
+                ((Button)f.AcceptButton).PerformClick();
                 return true;
             };
         }
