@@ -250,10 +250,45 @@ namespace Datacal.Tests
             }
             Assert.AreEqual(before, DatacalApp.DLicence.GetLicence());
 
+            // Une licence enregistrée pendant que le programme tourne est relue par lui, même si la clé existait déjà sans licence
+            using (RegistryKey k = Registry.LocalMachine.OpenSubKey(DatacalApp.HKEY_LMACHINE_REGISTRY_PATH + "\\Licences", true))
+                k.DeleteValue("Datacal");
+            Assert.IsFalse(DatacalApp.DLicence.ReadLicence());
             string licFile = Path.Combine(Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH"), "LocalMachine/software/dortalix/datacal/licences/values.xml");
             using (new ModalAnswers(ModalAnswers.On<DlgGetLine>(delegate(DlgGetLine d) { d.LineText = made; }, DialogResult.OK), ModalAnswers.Close(DialogResult.OK)))
                 Assert.IsTrue(AboutBox.DoRecordLicence(), "LicTemp -lic records it");
             StringAssert.Contains(made, File.ReadAllText(licFile));
+            Assert.AreEqual(made, DatacalApp.DLicence.GetLicence(), "the running program reads it back");
+        }
+
+        [Test]
+        public void D8_StatusBarAndToolbarFollowTheActiveDocument()
+        {
+            EnsureLicence();
+            string other = Path.Combine(dir, "other");
+            Directory.CreateDirectory(other);
+            File.WriteAllText(Path.Combine(dir, "Instrument.xml"), Instrument);
+            string fileA = NewDocFile("a.dcc"), fileB = NewDocFile(Path.Combine("other", "b.dcc"));
+            ShowMain();
+            DatacalDoc a = (DatacalDoc)TestUtil.Call(main, "DoOpenDocument", fileA);
+            a.DocForm.DoConnection();
+            DatacalDoc b = (DatacalDoc)TestUtil.Call(main, "DoOpenDocument", fileB);
+            Label instr = (Label)TestUtil.Get(main, "lbStatStripInstr");
+            ToolStripButton connect = (ToolStripButton)TestUtil.Get(main, "connectToolStripButton");
+            Assert.AreSame(b.DocForm, main.ActiveMdiChild);
+            Assert.IsFalse(instr.Text.EndsWith("Calys 150"));
+            Assert.IsTrue(connect.Enabled);
+
+            // Choix de l'autre document dans le menu Fenêtres
+            ToolStripMenuItem win = (ToolStripMenuItem)TestUtil.Get(main, "fenêtresToolStripMenuItem");
+            win.ShowDropDown();
+            foreach (ToolStripItem it in win.DropDownItems)
+                if (it.Text.EndsWith(fileA))
+                    it.PerformClick();
+            win.HideDropDown();
+            Assert.AreSame(a.DocForm, main.ActiveMdiChild);
+            StringAssert.EndsWith("Calys 150", instr.Text);
+            Assert.IsFalse(connect.Enabled);
         }
 
         [Test]

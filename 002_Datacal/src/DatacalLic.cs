@@ -145,6 +145,7 @@ public class DatacalLic : DortalixLic
             if (k != null)
             {
                 sLicence = (string)k.GetValue(sDatacal, "");
+                k.Close();
             }
         }
         catch (Exception)

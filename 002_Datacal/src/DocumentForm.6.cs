@@ -1372,6 +1372,7 @@ namespace Datacal
 			this.ShowInTaskbar = false;
 			this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
 			this.Load += new System.EventHandler(this.DocumentForm_Load);
+			this.Activated += new System.EventHandler(this.DocumentForm_Activated);
 			this.splitContainer2.Panel1.ResumeLayout(false);
 			this.splitContainer2.Panel1.PerformLayout();
 			this.splitContainer2.Panel2.ResumeLayout(false);

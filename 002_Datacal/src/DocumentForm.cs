@@ -433,6 +433,13 @@ namespace Datacal
             _cfgCommPanel.BringToFront();
         }
 
+        // The MDI parent follows the active document (status bar, toolbar), however it was activated.
+        private void DocumentForm_Activated(object sender, System.EventArgs e)
+        {
+            if(MdiParent != null)
+                ((DatacalForm)MdiParent).DoMdiChildStateChange();
+        }
+
         private void tsMain_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
             // Moving focus to the tree makes the control being edited lose focus and run its
