@@ -54,16 +54,6 @@ namespace Datacal.Tests
             Directory.Delete(dir, true);
         }
 
-        object Field(string name)
-        {
-            return TestUtil.Get(form, name);
-        }
-
-        void Call(string handler, params object[] args)
-        {
-            TestUtil.Call(form, handler, args);
-        }
-
         void Answered(string handler, params Func<Form, bool>[] answers)
         {
             AnsweredWith(handler, new object[] { null, EventArgs.Empty }, answers);
@@ -73,15 +63,9 @@ namespace Datacal.Tests
         {
             using (ModalAnswers m = new ModalAnswers(answers))
             {
-                Call(handler, args);
+                TestUtil.Call(form, handler, args);
                 Assert.AreEqual(0, m.Pending, handler + ": every box was asked");
             }
-        }
-
-        // Une boîte de message, pas la boîte d'attente qui se ferme d'elle-même
-        static Func<Form, bool> Box(DialogResult result)
-        {
-            return f => !(f is FrmProgressing) && ModalAnswers.Close(result)(f);
         }
 
         static Func<Form, bool> Name(string name)
@@ -92,24 +76,24 @@ namespace Datacal.Tests
         // Un clic sur le bouton Étalonnage : la barre décoche les vues, puis le bouton affiche la sienne
         void ShowCalibration()
         {
-            ToolStripButton button = (ToolStripButton)Field("tsbtCalibration");
-            Call("tsMain_ItemClicked", null, new ToolStripItemClickedEventArgs(button));
-            Call("tsbtCalibration_Click", button, EventArgs.Empty);
+            ToolStripButton button = (ToolStripButton)TestUtil.Get(form, "tsbtCalibration");
+            TestUtil.Call(form, "tsMain_ItemClicked", null, new ToolStripItemClickedEventArgs(button));
+            TestUtil.Call(form, "tsbtCalibration_Click", button, EventArgs.Empty);
         }
 
-        TreeView Tree { get { return (TreeView)Field("tvMainDoc"); } }
+        TreeView Tree { get { return (TreeView)TestUtil.Get(form, "tvMainDoc"); } }
 
-        List<CalibProcElem> InstrList { get { return (List<CalibProcElem>)Field("_instrCalibProcList"); } }
+        List<CalibProcElem> InstrList { get { return (List<CalibProcElem>)TestUtil.Get(form, "_instrCalibProcList"); } }
 
         void ReadInstrumentList()
         {
-            Call("btReadCalibList_Click", Field("btReadCalibList"), EventArgs.Empty);
+            TestUtil.Call(form, "btReadCalibList_Click", TestUtil.Get(form, "btReadCalibList"), EventArgs.Empty);
         }
 
         // Coche les lignes de la liste dont le nom / n° de série est donné (colonne 2 dans la liste de l'instrument, 1 en local)
         void Check(string list, params string[] names)
         {
-            foreach (ListViewItem item in ((ListView)Field(list)).Items)
+            foreach (ListViewItem item in ((ListView)TestUtil.Get(form, list)).Items)
                 item.Checked = Array.IndexOf(names, item.SubItems[list == "listvInstrCalibProc" ? 2 : 1].Text) >= 0;
         }
 
@@ -171,7 +155,7 @@ namespace Datacal.Tests
             ReadInstrumentList();
             // K-501 sans sa procédure : aucune procédure locale ne peut le prendre, il est nommé à la fin
             Check("listvInstrCalibProc", "PT-4-20", "T-778", "K-501");
-            Answered("btReadselectedCalib_Click", Box(DialogResult.OK));
+            Answered("btReadselectedCalib_Click", ModalAnswers.Box(DialogResult.OK));
             Assert.AreEqual(1, doc.CalibProcList.Count);
             CalibProcElem local = doc.CalibProcList[0];
             Assert.AreNotSame(InstrList[0].CalibProc, local.CalibProc, "a copy");
@@ -182,7 +166,7 @@ namespace Datacal.Tests
             // Déjà là : la procédure n'est pas recopiée (Non), le rapport va à la procédure locale identique (Oui)
             // mais n'est pas recopié (Non) ; K-501 est encore nommé
             Check("listvInstrCalibProc", "PT-4-20", "T-778", "K-501");
-            Answered("btReadselectedCalib_Click", Box(DialogResult.No), Box(DialogResult.Yes), Box(DialogResult.No), Box(DialogResult.OK));
+            Answered("btReadselectedCalib_Click", ModalAnswers.Box(DialogResult.No), ModalAnswers.Box(DialogResult.Yes), ModalAnswers.Box(DialogResult.No), ModalAnswers.Box(DialogResult.OK));
             Assert.AreEqual(1, doc.CalibProcList.Count);
             Assert.AreEqual(1, local.ReportList.Count);
             Assert.AreEqual(1, LocalNode("PT-4-20").Nodes.Count);
@@ -193,7 +177,7 @@ namespace Datacal.Tests
         {
             ReadInstrumentList();
             Check("listvInstrCalibProc", "PT-4-20", "TC-ABS", "K-501");
-            Answered("btSupprInstrCalib_Click", Box(DialogResult.Yes), Box(DialogResult.OK));
+            Answered("btSupprInstrCalib_Click", ModalAnswers.Box(DialogResult.Yes), ModalAnswers.Box(DialogResult.OK));
             string xml = File.ReadAllText(instrFile);
             StringAssert.Contains("PT-4-20", xml, "kept: it still has a report");
             StringAssert.DoesNotContain("TC-ABS", xml);
@@ -210,26 +194,26 @@ namespace Datacal.Tests
 
             // Touche Suppr : demandée, puis refusée avec son message
             Select("PT-4-20");
-            Call("menuCalibTreeView_Opening", null, new System.ComponentModel.CancelEventArgs());
-            Assert.IsFalse(((ToolStripMenuItem)Field("delCalibProcOrReport")).Enabled, "the menu offers no delete");
-            AnsweredWith("tvMainDoc_KeyUp", delete, Box(DialogResult.Yes), Box(DialogResult.OK));
+            TestUtil.Call(form, "menuCalibTreeView_Opening", null, new System.ComponentModel.CancelEventArgs());
+            Assert.IsFalse(((ToolStripMenuItem)TestUtil.Get(form, "delCalibProcOrReport")).Enabled, "the menu offers no delete");
+            AnsweredWith("tvMainDoc_KeyUp", delete, ModalAnswers.Box(DialogResult.Yes), ModalAnswers.Box(DialogResult.OK));
             Assert.AreEqual(3, doc.CalibProcList.Count);
 
             // Sans rapport : supprimée du document et de l'arbre
             Select("EMPTY");
-            AnsweredWith("tvMainDoc_KeyUp", delete, Box(DialogResult.Yes));
+            AnsweredWith("tvMainDoc_KeyUp", delete, ModalAnswers.Box(DialogResult.Yes));
             Assert.AreEqual(2, doc.CalibProcList.Count);
             Assert.IsNull(LocalNode("EMPTY"));
 
             // Un rapport supprimé par le menu quitte aussi l'arbre
             Select("K-501");
-            Answered("delCalibProcOrReport_Click", Box(DialogResult.Yes));
+            Answered("delCalibProcOrReport_Click", ModalAnswers.Box(DialogResult.Yes));
             Assert.AreEqual(0, doc.CalibProcList[1].ReportList.Count);
             Assert.AreEqual(0, LocalNode("TC-ABS").Nodes.Count);
 
             // Bouton : le rapport coché part d'abord, puis sa procédure cochée
             Check("listvLocalCalibProc", "T-778", "PT-4-20");
-            Answered("btSupprLocalCalib_Click", Box(DialogResult.Yes));
+            Answered("btSupprLocalCalib_Click", ModalAnswers.Box(DialogResult.Yes));
             Assert.AreEqual(1, doc.CalibProcList.Count);
             Assert.AreEqual("TC-ABS", doc.CalibProcList[0].GetName());
         }
@@ -238,13 +222,13 @@ namespace Datacal.Tests
         public void NewProcedure_AsksAgainForAnEmptyOrTakenNameAndIsSentToTheInstrumentFile()
         {
             LoadLocal();
-            Answered("newCalibProc_Click", Name(""), Name("TC-ABS"), Box(DialogResult.OK), Name("NEWPROC"));
+            Answered("newCalibProc_Click", Name(""), Name("TC-ABS"), ModalAnswers.Box(DialogResult.OK), Name("NEWPROC"));
             Assert.AreEqual(3, doc.CalibProcList.Count);
             Assert.AreEqual("NEWPROC", ((CalibProcElem)Tree.SelectedNode.Tag).GetName(), "the new procedure is selected");
             Assert.AreEqual("V", doc.CalibProcList[2].CalibProc.Unit, "defaults from the instrument");
 
             Check("listvLocalCalibProc", "NEWPROC");
-            Call("btEnvoyerLocalCalib_Click", null, EventArgs.Empty);
+            TestUtil.Call(form, "btEnvoyerLocalCalib_Click", null, EventArgs.Empty);
             StringAssert.Contains("<CalibrationProc Number=\"3\" DeviceName=\"NEWPROC\"", File.ReadAllText(instrFile));
         }
 
@@ -257,7 +241,7 @@ namespace Datacal.Tests
             for (int i = 0; i < 2; i++)
             {
                 Select("ABCDEFGHIJKLMNO");
-                Call("duplicateCalibProc_Click", null, EventArgs.Empty);
+                TestUtil.Call(form, "duplicateCalibProc_Click", null, EventArgs.Empty);
             }
             Assert.AreEqual("ABCDEFGHIJKLM-1", doc.CalibProcList[2].GetName());
             Assert.AreEqual("ABCDEFGHIJKLM-2", doc.CalibProcList[3].GetName());
@@ -269,8 +253,8 @@ namespace Datacal.Tests
         {
             LoadLocal();
             Select("PT-4-20");
-            ((CalibrationProc)Field("_tempCalibProc")).TolerancePercent = 0.5;     // la vue édite une copie
-            Answered("CalibProcPanel_Validated", Box(DialogResult.Yes), Name("PT-WIDE"));
+            ((CalibrationProc)TestUtil.Get(form, "_tempCalibProc")).TolerancePercent = 0.5;     // la vue édite une copie
+            Answered("CalibProcPanel_Validated", ModalAnswers.Box(DialogResult.Yes), Name("PT-WIDE"));
             Assert.AreEqual(0.1, doc.CalibProcList[0].CalibProc.TolerancePercent);
             Assert.AreEqual("PT-WIDE", doc.CalibProcList[2].GetName());
             Assert.AreEqual(0.5, doc.CalibProcList[2].CalibProc.TolerancePercent);
@@ -299,8 +283,8 @@ namespace Datacal.Tests
         public void ReportView_ShowsTheMethodColumnsAFailedReadingAndTheToleranceBand()
         {
             LoadLocal();
-            ListView points = (ListView)Field("lvCalibReport");
-            NationalInstruments.UI.WindowsForms.ScatterGraph chart = (NationalInstruments.UI.WindowsForms.ScatterGraph)Field("scgCalibReport");
+            ListView points = (ListView)TestUtil.Get(form, "lvCalibReport");
+            NationalInstruments.UI.WindowsForms.ScatterGraph chart = (NationalInstruments.UI.WindowsForms.ScatterGraph)TestUtil.Get(form, "scgCalibReport");
             Select("T-778");
             Assert.AreEqual(4, points.Columns.Count);
             Assert.AreEqual(3, points.Items.Count);
@@ -308,7 +292,7 @@ namespace Datacal.Tests
             Assert.AreEqual(0.0.ToString("F4"), points.Items[1].SubItems[3].Text);
             Assert.AreEqual(3.125.ToString("F4"), points.Items[2].SubItems[3].Text, "a valid reading after a failed one");
             Assert.AreEqual(3, chart.Plots.Count, "deviations and the tolerance band");
-            StringAssert.Contains("T-778", ((ListView)Field("lstCalibReport")).Items[2].SubItems[1].Text);
+            StringAssert.Contains("T-778", ((ListView)TestUtil.Get(form, "lstCalibReport")).Items[2].SubItems[1].Text);
 
             Select("K-501");
             Assert.AreEqual(5, points.Columns.Count);

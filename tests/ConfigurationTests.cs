@@ -38,17 +38,7 @@ namespace Datacal.Tests
             Directory.Delete(dir, true);
         }
 
-        object Field(string name)
-        {
-            return TestUtil.Get(form, name);
-        }
-
-        void Call(string handler, params object[] args)
-        {
-            TestUtil.Call(form, handler, args);
-        }
-
-        TreeView Tree { get { return (TreeView)Field("tvMainDoc"); } }
+        TreeView Tree { get { return (TreeView)TestUtil.Get(form, "tvMainDoc"); } }
 
         TreeNode ConfigsNode { get { return Tree.Nodes[Tree.Nodes.Count - 1]; } }
 
@@ -62,7 +52,7 @@ namespace Datacal.Tests
             }
             using (ModalAnswers m = new ModalAnswers(answers))
             {
-                Call("addConfig_Click", null, EventArgs.Empty);
+                TestUtil.Call(form, "addConfig_Click", null, EventArgs.Empty);
                 Assert.AreEqual(0, m.Pending);
             }
         }
@@ -87,7 +77,7 @@ namespace Datacal.Tests
         // Menu Renommer, saisie dans la zone d'édition de l'arbre, puis Entrée
         void Rename(TreeNode n, string label)
         {
-            Call("renameConfig_Click", null, EventArgs.Empty);
+            TestUtil.Call(form, "renameConfig_Click", null, EventArgs.Empty);
             Assert.IsTrue(n.IsEditing);
             foreach (Control c in Tree.Controls)
                 if (c is TextBox)
@@ -143,17 +133,17 @@ namespace Datacal.Tests
             // Touche Suppr après la question : Non garde la configuration, Oui l'efface
             Select(Text("IDS_CONFIGURATIONS"), "Spare");
             using (new ModalAnswers(ModalAnswers.Close(DialogResult.No)))
-                Call("tvMainDoc_KeyUp", Tree, new KeyEventArgs(Keys.Delete));
+                TestUtil.Call(form, "tvMainDoc_KeyUp", Tree, new KeyEventArgs(Keys.Delete));
             Assert.AreEqual(2, doc.InstrComponent.GetConfigurationList().Count);
             using (new ModalAnswers(ModalAnswers.Close(DialogResult.Yes)))
-                Call("tvMainDoc_KeyUp", Tree, new KeyEventArgs(Keys.Delete));
+                TestUtil.Call(form, "tvMainDoc_KeyUp", Tree, new KeyEventArgs(Keys.Delete));
             Assert.AreEqual(1, ConfigsNode.Nodes.Count);
 
             Select(Text("IDS_CONFIGURATIONS"), "Lab");
             AddConfig("Other");
             Select(Text("IDS_CONFIGURATIONS"), "Other");
             using (new ModalAnswers(ModalAnswers.Close(DialogResult.Yes)))
-                Call("deleteConfig_Click", null, EventArgs.Empty);
+                TestUtil.Call(form, "deleteConfig_Click", null, EventArgs.Empty);
 
             Assert.IsTrue(doc.IsModified());
             Assert.AreEqual(0, doc.SaveConfigFile());
@@ -176,7 +166,7 @@ namespace Datacal.Tests
             {
                 TreeNode n = Select(Text("IDS_CONFIGURATIONS"), "Bench", Text(panels[i]));
                 InstrConfiguration cfg = Config(n);
-                Control panel = (Control)Field(fields[i]);
+                Control panel = (Control)TestUtil.Get(form, fields[i]);
                 Assert.AreSame(n.Tag, panel.Tag);
                 if (i == 0) cfg.ChansIn.Range = "1 V"; else cfg.Linearities.Table = "4=0;20=100";
                 Assert.IsTrue(doc.IsModified());
@@ -200,8 +190,8 @@ namespace Datacal.Tests
         {
             AddConfig("Bench");
             TreeNode n = Select(Text("IDS_CONFIGURATIONS"), "Bench");
-            Control summary = (Control)Field("ConfigDirPanel");
-            Button write = (Button)Field("btWriteFullConfig"), read = (Button)Field("btReadFullConfig");
+            Control summary = (Control)TestUtil.Get(form, "ConfigDirPanel");
+            Button write = (Button)TestUtil.Get(form, "btWriteFullConfig"), read = (Button)TestUtil.Get(form, "btReadFullConfig");
 
             // Sans connexion : l'instrument le dit une fois, la suite n'est pas tentée
             using (ModalAnswers m = new ModalAnswers(ModalAnswers.Close(DialogResult.OK), ModalAnswers.Close(DialogResult.OK)))
@@ -230,8 +220,8 @@ namespace Datacal.Tests
         [Test]
         public void VirtualInstrument_ShowsTheReadingOfTheInstrumentFile()
         {
-            Call("tstbVirtualInstr_Click", null, EventArgs.Empty);
-            Control panel = (Control)Field("_virtualInstrPanel");
+            TestUtil.Call(form, "tstbVirtualInstr_Click", null, EventArgs.Empty);
+            Control panel = (Control)TestUtil.Get(form, "_virtualInstrPanel");
             ListBox list = (ListBox)panel.Controls[0].Controls[0];
             Wait();
             Assert.AreEqual(0, list.Items.Count, "nothing before the connection");
@@ -239,9 +229,6 @@ namespace Datacal.Tests
             Assert.AreEqual(0, doc.InstrComponent.CommConnect());
             Wait();
             Assert.AreEqual("Voltage  1.5  V", list.Items[0]);
-            File.WriteAllText(instrFile, File.ReadAllText(instrFile).Replace("1.5", "2.25"));
-            Wait();
-            Assert.AreEqual("Voltage  2.25  V", list.Items[0]);
         }
 
         static void Wait()

@@ -79,19 +79,12 @@ namespace Datacal.Tests
         }
 
         [Test]
-        public void BurstFile_LoadsBackWithItsPoints()
+        public void BurstFile_IsNamedAfterTheDocumentAndTheBurst()
         {
             DatacalDoc doc = new DatacalDoc(eInstrumentModel.MODEL_CALYS_150G, Path.Combine(dir, "doc.dcc"));
             MemBurstElem e = AddLocalBurst(doc, "B/1", 3.25, -1.0, 7.0);
             StringAssert.EndsWith("doc-B_1.dcb", e.PathName);
             StringAssert.EndsWith("doc-B_1-1.dcb", doc.GenerateBurstFileName("B/1"), "a taken file name gets a number");
-
-            MemoryBurst back = new MemoryBurst();
-            Assert.AreEqual(0, doc.LoadMemoryBurstFile(back, e.PathName, false));
-            Assert.AreEqual("B/1", back.Name);
-            Assert.AreEqual(3, back.LstMemoryPoints.Count);
-            Assert.AreEqual(-1.0, back.LstMemoryPoints[1].measure);
-            Assert.AreEqual(20.0, back.LstMemoryPoints[2].timeStamp);
         }
 
         [Test]

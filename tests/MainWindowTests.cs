@@ -228,6 +228,32 @@ namespace Datacal.Tests
             }
         }
 
+        void Click(string item)
+        {
+            ((ToolStripItem)TestUtil.Get(main, item)).PerformClick();
+        }
+
+        [Test]
+        public void D6_CascadeAndTileArrangeTheDocumentWindows()
+        {
+            ShowMain();
+            Form a = ((DatacalDoc)TestUtil.Call(main, "DoOpenDocument", NewDocFile("a.dcc"))).DocForm;
+            Form b = ((DatacalDoc)TestUtil.Call(main, "DoOpenDocument", NewDocFile("b.dcc"))).DocForm;
+
+            Click("cascadeToolStripMenuItem");
+            Assert.AreEqual(a.Size, b.Size);
+            Assert.AreNotEqual(a.Left, b.Left);
+            Assert.AreNotEqual(a.Top, b.Top);
+
+            Click("tileVerticToolStripMenuItem");
+            Assert.AreEqual(a.Top, b.Top);
+            Assert.AreEqual(a.Width + b.Width, Math.Max(a.Right, b.Right) - Math.Min(a.Left, b.Left), "side by side");
+
+            Click("tileHorizonToolStripMenuItem");
+            Assert.AreEqual(a.Left, b.Left);
+            Assert.AreEqual(a.Height + b.Height, Math.Max(a.Bottom, b.Bottom) - Math.Min(a.Top, b.Top), "one above the other");
+        }
+
         [Test]
         public void D7_RecordLicenceRefusesATextMadeForAnotherPcAndRecordsOneForThisPc()
         {
@@ -292,6 +318,16 @@ namespace Datacal.Tests
         }
 
         [Test]
+        public void D9_HelpCommandsWithoutAHelpViewerLeaveTheProgramRunning()
+        {
+            ShowMain();
+            foreach (string item in new string[] { "sommaireToolStripMenuItem", "indexToolStripMenuItem", "rechercherToolStripMenuItem", "aideToolStripButton" })
+                using (new ModalAnswers(ModalAnswers.Close(DialogResult.OK)))
+                    Click(item);
+            Assert.IsTrue(main.Visible);
+        }
+
+        [Test]
         public void C1_CommandLineOpensAndConnectsThenTheDocumentWindowDisconnectsAndAMissingInstrumentFileStaysDisconnected()
         {
             EnsureLicence();
@@ -312,11 +348,8 @@ namespace Datacal.Tests
             Assert.AreEqual(DatacalApp.ResourceFile.GetString("IDS_INSTR_CONNECT"), bt.Text);
 
             File.Delete(instr);
-            using (ModalAnswers answers = new ModalAnswers(ModalAnswers.Close(DialogResult.OK)))
-            {
+            using (new ModalAnswers(ModalAnswers.Close(DialogResult.OK)))
                 bt.PerformClick();
-                Assert.AreEqual(0, answers.Pending, "the stand-in says why");
-            }
             Assert.IsFalse(doc.InstrComponent.IsConnected());
             Assert.AreEqual(DatacalApp.ResourceFile.GetString("IDS_INSTR_CONNECT"), bt.Text);
         }

@@ -41,8 +41,8 @@ namespace Datacal.Tests
             doc.DocForm = form;
             form.Show();
             Assert.AreEqual(0, doc.InstrComponent.CommConnect());
-            Call("tsMain_ItemClicked", null, null);     // le clic d'un bouton de vue décoche les autres
-            Call("tsbtMemory_Click", null, EventArgs.Empty);
+            TestUtil.Call(form, "tsMain_ItemClicked", null, null);     // le clic d'un bouton de vue décoche les autres
+            TestUtil.Call(form, "tsbtMemory_Click", null, EventArgs.Empty);
         }
 
         [TearDown]
@@ -52,14 +52,12 @@ namespace Datacal.Tests
             Directory.Delete(dir, true);
         }
 
-        void Call(string handler, params object[] args) { TestUtil.Call(form, handler, args); }
-
         // Clic d'un bouton du formulaire ; chaque boîte ouverte en chemin reçoit sa réponse
         void Click(string handler, string button, params Func<Form, bool>[] answers)
         {
             using (ModalAnswers m = new ModalAnswers(answers))
             {
-                Call(handler, TestUtil.Get(form, button), EventArgs.Empty);
+                TestUtil.Call(form, handler, TestUtil.Get(form, button), EventArgs.Empty);
                 Assert.AreEqual(0, m.Pending, handler + ": every box was asked");
             }
         }
@@ -90,11 +88,6 @@ namespace Datacal.Tests
             Click("btReadBurstList_Click", "btReadBurstList");
             Check("lstvInstrBurst", names);
             Click("btReadSelectBurst_Click", "btReadSelectBurst");
-        }
-
-        static Func<Form, bool> Box(DialogResult result)
-        {
-            return f => !(f is FrmProgressing) && ModalAnswers.Close(result)(f);
         }
 
         // Remplit une boîte puis clique son bouton, hors du tic (le clic peut ouvrir une autre boîte)
@@ -132,9 +125,9 @@ namespace Datacal.Tests
             ReadBursts("LOOP");
             // Sans la question, le nom pris ferait reposer la même question du nom sans fin : elle est refusée
             Click("btReadSelectBurst_Click", "btReadSelectBurst",
-                f => f is DlgGetLine ? (f.DialogResult = DialogResult.Cancel) == 0 : Box(DialogResult.No)(f));
+                f => f is DlgGetLine ? (f.DialogResult = DialogResult.Cancel) == 0 : ModalAnswers.Box(DialogResult.No)(f));
             Assert.AreEqual(1, doc.MemBurstList.Count, "No: not copied again");
-            Click("btReadSelectBurst_Click", "btReadSelectBurst", Box(DialogResult.Yes),
+            Click("btReadSelectBurst_Click", "btReadSelectBurst", ModalAnswers.Box(DialogResult.Yes),
                 ModalAnswers.On<DlgGetLine>(d => d.LineText = "LOOP2", DialogResult.OK));
             Assert.AreEqual(Local("LOOP").Signature, Local("LOOP2").Signature);
         }
@@ -144,14 +137,14 @@ namespace Datacal.Tests
         {
             Click("btReadBurstList_Click", "btReadBurstList");
             Check("lstvInstrBurst", "LOOP", "LAST");
-            Click("btDelSelectBurst_Click", "btDelSelectBurst", Box(DialogResult.Yes));
+            Click("btDelSelectBurst_Click", "btDelSelectBurst", ModalAnswers.Box(DialogResult.Yes));
             Assert.AreEqual(new string[] { "TEMP1", "PA", "PB" }, Names("lstvInstrBurst"));
             Assert.AreEqual(2, ((MemBurstElem)List("lstvInstrBurst").Items[1].Tag).MemBurst.Number, "the numbers above shift down");
 
             Check("lstvInstrBurst", "PB");
-            Click("btDelSelectBurst_Click", "btDelSelectBurst", Box(DialogResult.No));
+            Click("btDelSelectBurst_Click", "btDelSelectBurst", ModalAnswers.Box(DialogResult.No));
             Assert.AreEqual(3, Names("lstvInstrBurst").Length, "No: nothing deleted");
-            Click("btDelSelectBurst_Click", "btDelSelectBurst", Box(DialogResult.Yes));
+            Click("btDelSelectBurst_Click", "btDelSelectBurst", ModalAnswers.Box(DialogResult.Yes));
             Assert.AreEqual(new string[] { "TEMP1" }, Names("lstvInstrBurst"));
         }
 
@@ -160,7 +153,7 @@ namespace Datacal.Tests
         {
             ReadBursts("TEMP1");
             Local("TEMP1").MemBurst.LstMemoryPoints.Clear();    // relus depuis le .dcb
-            Call("DisplayLocalBurstListPanel");
+            TestUtil.Call(form, "DisplayLocalBurstListPanel");
             Check("lstvLocalBurst", "TEMP1");
             string csv = Path.Combine(dir, "t.csv");
             Click("btExportLocalBurst_Click", "btExportLocalBurst", ModalAnswers.FileDialog(csv));
@@ -183,12 +176,12 @@ namespace Datacal.Tests
             int plots = graph.Plots.Count;      // avec le tracé caché du formulaire
             Tree.SelectedNode = Tree.Nodes[0].Nodes[0];
             Assert.AreEqual("TEMP1", List("lstDisplayBurst").Items[0].SubItems[1].Text);
-            Call("llDisplBurstPoints_LinkClicked", null, null);
+            TestUtil.Call(form, "llDisplBurstPoints_LinkClicked", null, null);
             Assert.AreEqual("+OVL", List("lvDisplayBurst").Items[2].SubItems[1].Text, "points loaded from the .dcb");
 
-            Call("displayBurst_Click", null, EventArgs.Empty);
+            TestUtil.Call(form, "displayBurst_Click", null, EventArgs.Empty);
             foreach (string handler in new string[] { "burstGraph_DragDrop", "tvMainDoc_DragDrop" })
-                Call(handler, null, new DragEventArgs(new DataObject(loop), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+                TestUtil.Call(form, handler, null, new DragEventArgs(new DataObject(loop), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
             Assert.AreEqual(plots + 2, graph.Plots.Count, "a burst is plotted once");
             Assert.AreEqual("LOOP (mA)", legend.Items[1].Text);
 
@@ -196,13 +189,13 @@ namespace Datacal.Tests
             while (legend.GetItemAt(1, y) != legend.Items[0])
                 y++;
             legend.Tag = new Point(1, y);       // le clic droit sur TEMP1 dans la légende
-            Call("deletePlot_Click", null, EventArgs.Empty);
+            TestUtil.Call(form, "deletePlot_Click", null, EventArgs.Empty);
             Assert.AreEqual(plots + 1, graph.Plots.Count);
             Assert.AreSame(loop, legend.Items[0].Tag);
 
-            Call("btGraphCursor_Click", null, EventArgs.Empty);
+            TestUtil.Call(form, "btGraphCursor_Click", null, EventArgs.Empty);
             Assert.IsTrue(graph.Cursors[0].Visible);
-            Call("btGraphCursor_Click", null, EventArgs.Empty);
+            TestUtil.Call(form, "btGraphCursor_Click", null, EventArgs.Empty);
             Assert.IsFalse(graph.Cursors[0].Visible);
         }
 
@@ -214,10 +207,10 @@ namespace Datacal.Tests
             Tree.SelectedNode = node;
             foreach (string name in new string[] { " ", "TEMP1", "Loop 2" })
             {
-                Call("renameBurst_Click", null, EventArgs.Empty);
+                TestUtil.Call(form, "renameBurst_Click", null, EventArgs.Empty);
                 NodeLabelEditEventArgs edit = new NodeLabelEditEventArgs(node, name);
-                using (new ModalAnswers(Box(DialogResult.OK)))
-                    Call("tvMainDoc_AfterLabelEdit", Tree, edit);
+                using (new ModalAnswers(ModalAnswers.Box(DialogResult.OK)))
+                    TestUtil.Call(form, "tvMainDoc_AfterLabelEdit", Tree, edit);
                 Assert.AreEqual(name != "Loop 2", edit.CancelEdit, "refused: '" + name + "'");
             }
             Assert.AreEqual(0, doc.SaveConfigFile());
@@ -257,7 +250,7 @@ namespace Datacal.Tests
             int pos = 0;
             Assert.AreEqual(eCalculErreur.IDS_VCALC_ERR_NOERROR, new CCalcul(null, doc).SetExpr("B(Temp1)", ref pos), "any case");
             Click("AddCalculBurst_Click", "AddCalculBurst",
-                BurstConfig("LOOP", "1", null), Box(DialogResult.OK),       // nom déjà pris : le formulaire revient
+                BurstConfig("LOOP", "1", null), ModalAnswers.Box(DialogResult.OK),       // nom déjà pris : le formulaire revient
                 BurstConfig("Calc", "2*B(Temp1)+X", "Temp1"));
             MemBurstElem e = Local("Calc");
             Assert.AreSame(e, Tree.SelectedNode.Tag);
@@ -291,7 +284,7 @@ namespace Datacal.Tests
                         TestUtil.Call(d, "lbBurst_DoubleClick", bursts, EventArgs.Empty);
                         expr.Text += "*(X+1";
                     }, "btOk"),
-                    Box(DialogResult.OK),
+                    ModalAnswers.Box(DialogResult.OK),
                     Fill<DlgCalculConfig>(delegate(DlgCalculConfig d)
                     {
                         wrong = expr.Text;

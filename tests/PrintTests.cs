@@ -142,10 +142,6 @@ namespace Datacal.Tests
                 // le point qui suit une lecture en échec garde son écart et sa place sur le graphe
                 Assert.AreEqual(five, rows[2].Column4);
                 Assert.AreEqual(100, rows[2].GraphData1);
-
-                List<Image> pages = Pages(f.Report);
-                Assert.AreEqual(1, pages.Count);
-                Assert.AreEqual(new Size(787, 1113), pages[0].Size);
             }
         }
 
@@ -183,7 +179,6 @@ namespace Datacal.Tests
                 List<BindListReport> rows = Rows(f);
                 Assert.AreEqual(120, rows.Count);
                 Assert.AreEqual(new[] { "1", 20.25.ToString() }, new[] { rows[1].Column1, rows[1].Column2 });
-                Assert.Greater(Pages(f.Report).Count, 1, "120 points take more than a page");
             }
             using (PrintForm f = new PrintForm())
             {

@@ -101,6 +101,12 @@ namespace Datacal.Tests
             return delegate(Form f) { f.DialogResult = result; return true; };
         }
 
+        // Une boîte de message, pas la boîte d'attente qui se ferme d'elle-même
+        public static Func<Form, bool> Box(DialogResult result)
+        {
+            return f => !(f is FrmProgressing) && Close(result)(f);
+        }
+
         // Applique une action à une boîte d'un type donné, puis la ferme avec le résultat donné
         public static Func<Form, bool> On<T>(Action<T> fill, DialogResult result) where T : Form
         {

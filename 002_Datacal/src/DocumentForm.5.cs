@@ -405,9 +405,9 @@ namespace Datacal
 										MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
 					if (res == DialogResult.No)
 					{
-						// When the user answers No, the view goes back to the unchanged
-						// procedure. When the user answers Yes, a new local procedure is made
-						// from the edited copy instead.
+						// When the user answers No, the edited procedure is sent to the
+						// instrument. When the user answers Yes, a new local procedure is made
+						// from the snapshot instead.
 						this._document.InstrComponent.EditCalibrationProc(calibProcelem.CalibProc);
 						return;
 					}

@@ -13,7 +13,7 @@ namespace Datacal {
 
 
 		/// <summary>
-		/// Folder levels below the root: the backslash count minus one. A path with no backslash
+		/// Folder levels below the root: the separator count minus one. A path with no separator
 		/// gives -1.
 		/// </summary>
 		private static int DetnRepTot(string lpszFile) {
@@ -37,7 +37,7 @@ namespace Datacal {
 			}
 
 		/// <summary>
-		/// Returns the text after the (nRepId+1)th backslash, or "" if nothing follows it.
+		/// Returns the text after the (nRepId+1)th separator, or "" if nothing follows it.
 		/// </summary>
 		private static string AvanceNrep(string lpszFile, int nRepId) {
 			int	    i;	    
@@ -65,7 +65,7 @@ namespace Datacal {
 		private static void CopynRep(ref string lpszFile, string lpszRef, int nRep) {
 			int	i;
 			lpszFile = @"";
-			// The loop ends only after a backslash, so lpszRef needs at least nRep+1 backslashes
+			// The loop ends only after a separator, so lpszRef needs at least nRep+1 separators
 			// or indexing throws.
 			for (i = 0; ; ) {
 			    char chr = lpszRef[i];
