@@ -183,6 +183,19 @@ namespace Datacal.Tests
             StringAssert.DoesNotContain("TC-ABS", xml);
             StringAssert.DoesNotContain("K-501", xml);
             Assert.AreEqual(1, InstrList.Count, "the list is read again");
+
+            // Deux rapports de même numéro, dans deux procédures : les deux sont effacés
+            File.WriteAllText(instrFile, Xml.Replace("CalibrationReport Number='2'", "CalibrationReport Number='1'"));
+            ReadInstrumentList();
+            Check("listvInstrCalibProc", "T-778", "K-501");
+            using (ModalAnswers m = new ModalAnswers(ModalAnswers.Box(DialogResult.Yes), ModalAnswers.Box(DialogResult.OK)))
+            {
+                TestUtil.Call(form, "btSupprInstrCalib_Click", null, EventArgs.Empty);
+                Assert.AreEqual(1, m.Pending, "no error from the instrument");
+            }
+            xml = File.ReadAllText(instrFile);
+            StringAssert.DoesNotContain("T-778", xml);
+            StringAssert.DoesNotContain("K-501", xml);
         }
 
         [Test]
@@ -273,6 +286,8 @@ namespace Datacal.Tests
             StringAssert.Contains("T-778", set[2]);
             Assert.AreEqual(4, set[set.Length - 4].Split('\t').Length, "set point, measure, equivalent input, deviation");
             Assert.AreEqual(String.Join("\t", 3.0.ToString("F4"), 4.5.ToString("F4"), 3.125.ToString("F4"), 0.125.ToString("F4")), set[set.Length - 3]);
+            string error = Resource.IDS_ERROR.ToUpper();
+            Assert.AreEqual(String.Join("\t", 50.0.ToString("F4"), error, error, 0.0.ToString("F4")), set[set.Length - 2], "a failed reading, as on screen");
             Assert.AreEqual(5, abs[abs.Length - 2].Split('\t').Length, "with the reference");
             StringAssert.Contains(Resource.IDS_REFERENCE, abs[abs.Length - 2]);
             Assert.AreEqual(String.Join("\t", 100.0.ToString("F4"), 10.5.ToString("F4"), 105.0.ToString("F4"), 104.0.ToString("F4"), 1.0.ToString("F4")),

@@ -1,5 +1,9 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Threading;
 using System.Windows.Forms;
 using AoipInstrLib;
 using NUnit.Framework;
@@ -10,6 +14,14 @@ namespace Datacal.Tests
     [TestFixture]
     public class DocumentTests
     {
+        // Un objet d'un type qu'aucun document ne contient : sa création se voit
+        [Serializable]
+        public class NotADocumentPart
+        {
+            public static int Built;
+            [OnDeserialized] void Seen(StreamingContext c) { Built++; }
+        }
+
         string dir;
 
         [SetUp]
@@ -103,6 +115,17 @@ namespace Datacal.Tests
             MemBurstElem e = AddLocalBurst(doc2, "B1", 1.0);
             using (new ModalAnswers(ModalAnswers.Close(DialogResult.OK)))
                 Assert.AreEqual(-1, new DatacalDoc(e.PathName).LoadConfigFile());
+            // Un fichier qui nomme un autre type est refusé sans que l'objet soit créé
+            string other = Path.Combine(dir, "other.dcc");
+            using (FileStream fs = File.Create(other))
+                new BinaryFormatter().Serialize(fs, new NotADocumentPart());
+            using (new ModalAnswers(ModalAnswers.Close(DialogResult.OK)))
+                Assert.AreEqual(-1, new DatacalDoc(other).LoadConfigFile());
+            Assert.AreNotEqual(0, doc2.LoadMemoryBurstFile(new MemoryBurst(), other, false));
+            foreach (Action<DatacalFileStream> read in new Action<DatacalFileStream>[] { fs => new ConfigElem().Deserialize(fs), fs => new CalibReportElem().Deserialize(fs) })
+                using (DatacalFileStream fs = new DatacalFileStream(other, FileMode.Open, FileAccess.Read))
+                    Assert.Throws<SerializationException>(() => read(fs));
+            Assert.AreEqual(0, NotADocumentPart.Built);
         }
 
         [Test]
@@ -122,6 +145,23 @@ namespace Datacal.Tests
             double val = 0;
             Assert.AreEqual(eCalculErreur.IDS_VCALC_ERR_NOERROR, calcul.DoCalc(ref val));
             Assert.AreEqual(42.0, val, 1e-9);
+
+            // Un nombre négatif, un nombre commençant par le séparateur, le point sous un séparateur virgule
+            Assert.AreEqual(eCalculErreur.IDS_VCALC_ERR_NOERROR, calcul.SetExpr("B(B1)*-2+.5", ref pos));
+            Assert.AreEqual(eCalculErreur.IDS_VCALC_ERR_NOERROR, calcul.DoCalc(ref val));
+            Assert.AreEqual(-3.5, val, 1e-9);
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("fr-FR");
+            try
+            {
+                Assert.AreEqual(eCalculErreur.IDS_VCALC_ERR_NOERROR, calcul.SetExpr("1.5+1,25", ref pos));
+                Assert.AreEqual(eCalculErreur.IDS_VCALC_ERR_NOERROR, calcul.DoCalc(ref val));
+                Assert.AreEqual(2.75, val, 1e-9);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
 
             pos = 0;
             Assert.AreEqual(eCalculErreur.IDS_VCALC_ERR_NOTABURSTNAME, calcul.SetExpr("B(B1)+B(B9)", ref pos));

@@ -127,9 +127,12 @@ namespace Datacal.Tests
             Click("btReadSelectBurst_Click", "btReadSelectBurst",
                 f => f is DlgGetLine ? (f.DialogResult = DialogResult.Cancel) == 0 : ModalAnswers.Box(DialogResult.No)(f));
             Assert.AreEqual(1, doc.MemBurstList.Count, "No: not copied again");
-            Click("btReadSelectBurst_Click", "btReadSelectBurst", ModalAnswers.Box(DialogResult.Yes),
-                ModalAnswers.On<DlgGetLine>(d => d.LineText = "LOOP2", DialogResult.OK));
+            bool otherThread = false;
+            Func<Func<Form, bool>, Func<Form, bool>> onUiThread = answer => f => { otherThread |= f.InvokeRequired; return answer(f); };
+            Click("btReadSelectBurst_Click", "btReadSelectBurst", onUiThread(ModalAnswers.Box(DialogResult.Yes)),
+                onUiThread(ModalAnswers.On<DlgGetLine>(d => d.LineText = "LOOP2", DialogResult.OK)));
             Assert.AreEqual(Local("LOOP").Signature, Local("LOOP2").Signature);
+            Assert.IsFalse(otherThread, "the question and the name prompt belong to the window's thread");
         }
 
         [Test]
@@ -183,6 +186,14 @@ namespace Datacal.Tests
             foreach (string handler in new string[] { "burstGraph_DragDrop", "tvMainDoc_DragDrop" })
                 TestUtil.Call(form, handler, null, new DragEventArgs(new DataObject(loop), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
             Assert.AreEqual(plots + 2, graph.Plots.Count, "a burst is plotted once");
+            // Sur le nœud des bursts affichés, seul un burst est accepté (pas des fichiers du bureau)
+            Point over = Tree.PointToScreen(Tree.Nodes[2].Bounds.Location + new Size(2, 2));
+            foreach (DataObject data in new DataObject[] { new DataObject(loop), new DataObject(DataFormats.FileDrop, new string[] { "/tmp/a.txt" }) })
+            {
+                DragEventArgs drag = new DragEventArgs(data, 0, over.X, over.Y, DragDropEffects.Copy, DragDropEffects.None);
+                TestUtil.Call(form, "tvMainDoc_DragOver", Tree, drag);
+                Assert.AreEqual(data.GetDataPresent(typeof(MemBurstElem)) ? DragDropEffects.Copy : DragDropEffects.None, drag.Effect);
+            }
             Assert.AreEqual("LOOP (mA)", legend.Items[1].Text);
 
             int y = 0;
@@ -263,6 +274,17 @@ namespace Datacal.Tests
 
             Click("AddCalculBurst_Click", "AddCalculBurst", BurstConfig("Ramp", "T*10+HOUR(00:30:00)", null));
             Assert.AreEqual(new double[] { 10.5, 30.5, 50.5 }, Values(Local("Ramp").MemBurst, false), "first at 1 s, then every 2 s; HOUR in hours");
+
+            // Un burst source sans point donne un burst calculé vide ; un burst source illisible n'en donne aucun
+            DocumentTests.AddLocalBurst(doc, "EMPTY");
+            Click("AddCalculBurst_Click", "AddCalculBurst", BurstConfig("Zero", "1", "EMPTY"));
+            Assert.AreEqual(0, Local("Zero").MemBurst.PointsQty);
+            MemBurstElem gone = DocumentTests.AddLocalBurst(doc, "GONE", 1.0);
+            gone.MemBurst.LstMemoryPoints.Clear();
+            File.Delete(gone.PathName);
+            int count = doc.MemBurstList.Count;
+            Click("AddCalculBurst_Click", "AddCalculBurst", BurstConfig("Lost", "1", "GONE"));
+            Assert.AreEqual(count, doc.MemBurstList.Count);
         }
 
         [Test]
@@ -270,7 +292,7 @@ namespace Datacal.Tests
         {
             ReadBursts("TEMP1");
             CCalcul calcul = new CCalcul(new MemoryBurst(), doc);
-            string wrong = null;
+            string wrong = null, help = null;
             int caret = -1;
             using (DlgCalculConfig dlg = new DlgCalculConfig())
             {
@@ -279,6 +301,11 @@ namespace Datacal.Tests
                 using (ModalAnswers m = new ModalAnswers(
                     Fill<DlgCalculConfig>(delegate(DlgCalculConfig d)
                     {
+                        // NOT partage la liste des opérateurs logiques : son aide est celle de la fonction
+                        ListBox logic = (ListBox)TestUtil.Get(d, "lbLogicOper");
+                        logic.SelectedIndex = logic.FindStringExact("NOT(<a>)");
+                        help = ((TextBox)TestUtil.Get(d, "tbHelp")).Text;
+                        logic.SelectedIndex = -1;
                         ListBox bursts = (ListBox)TestUtil.Get(d, "lbBurst");
                         bursts.SelectedIndex = 0;
                         TestUtil.Call(d, "lbBurst_DoubleClick", bursts, EventArgs.Empty);
@@ -299,12 +326,13 @@ namespace Datacal.Tests
             Assert.AreEqual("B(TEMP1)*(X+1", wrong);
             Assert.AreEqual(13, caret, "the caret is at the error");
             Assert.AreEqual("B(TEMP1)*(X+1)", calcul.Expr);
+            Assert.AreEqual(Resource.IDS_VCALC_HLPFCT_NON.Replace("®", "\r\n"), help);
         }
 
         [Test]
         public void Linearisation_CorrectsWithACurveOfATableFile_ChosenInTheEditor()
         {
-            File.WriteAllText(Path.Combine(dir, "lin.txt"), "PT100\tA\t0;0.5\t50;49\t100;101\nTC-K\tB\t0;1\t100;98\n");
+            File.WriteAllText(Path.Combine(dir, "lin.txt"), "PT100\tA\t0;0.5\t50;49\t100;101\nTC-K\tB\t0;1\t100;98\nONE\tC\t10;9.5\n");
             CCalcul calcul = new CCalcul(new MemoryBurst(), doc);
             using (DlgCalculConfig dlg = new DlgCalculConfig())
             {
@@ -333,6 +361,9 @@ namespace Datacal.Tests
             Assert.AreEqual(eCalculErreur.IDS_VCALC_ERR_NOERROR, calcul.SetExpr("CORRPOL(49;lin.txt;pt100)", ref pos));
             Assert.AreEqual(eCalculErreur.IDS_VCALC_ERR_NOERROR, calcul.DoCalc(ref val));
             Assert.AreEqual(50.0, val, 1e-6);
+            Assert.AreEqual(eCalculErreur.IDS_VCALC_ERR_NOERROR, calcul.SetExpr("CORRSEG(50;lin.txt;ONE)", ref pos));
+            Assert.AreEqual(eCalculErreur.IDS_VCALC_ERR_NOERROR, calcul.DoCalc(ref val));
+            Assert.AreEqual(50.5, val, 1e-9, "one point: a constant offset");
             Assert.AreEqual(eCalculErreur.IDS_VCALC_ERR_CANTFINDLINE, calcul.SetExpr("CORRSEG(1;lin.txt;J)", ref pos));
         }
     }

@@ -267,9 +267,10 @@ namespace Datacal
             
             string sbuf;
             sbuf=_sExpr.Substring(_iExpr, _sExpr.Length - _iExpr);
-            sbuf.Replace(DatacalApp.GetDecimSeparator(), ".");
+            sbuf = sbuf.Replace(DatacalApp.GetDecimSeparator(), ".");
 
-            int nbcars = 0;
+            // The prefix starts with the first digit, since "-", "." and "-." alone never convert.
+            int nbcars = sbuf.IndexOfAny("0123456789".ToCharArray());
             Boolean bFinConv = false;
             // The number is found by growing the prefix one character at a time until the
             // conversion throws. For "12.5+X" the prefixes "1", "12", "12." and "12.5" convert,
@@ -280,7 +281,7 @@ namespace Datacal
                 string strnb =sbuf.Substring(0, nbcars);
                 try
                 {
-                    Nb = Convert.ToDouble(strnb);
+                    Nb = Convert.ToDouble(strnb, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 catch (Exception)
                 {
@@ -293,7 +294,7 @@ namespace Datacal
             if (nbcars != 0)
             {
                 string strnb = sbuf.Substring(0, nbcars);
-                Nb = Convert.ToDouble(strnb);
+                Nb = Convert.ToDouble(strnb, System.Globalization.CultureInfo.InvariantCulture);
                 
             }
             _iExpr += nbcars;
@@ -1443,7 +1444,10 @@ namespace Datacal
                     // The first line containing the title is used. Reaching the end of the file
                     // without a match fails the compile.
                     if ((strLigneLue = sr.ReadLine())==null)
+                    {
+                        sr.Close();
                         return eCalculErreur.IDS_VCALC_ERR_CANTFINDLINE;
+                    }
                     strLigneLue = strLigneLue.ToUpper();
                     stop = strLigneLue.Contains(strTitre);
                 } while (!stop);
@@ -1672,9 +1676,9 @@ namespace Datacal
             }
 
             // With a single point, the correction is a constant offset. For example, point (read
-            // 9.8, true 10.0) adds 0.2 to every value.
+            // 9.8, true 10.0) adds 0.2 to every value. That point, being the last, is in PtSup.
             if (Nb == 1)
-                pdfVal += PtInf.dVraie - PtInf.dLue;
+                pdfVal += PtSup.dVraie - PtSup.dLue;
             else if (Nb > 1)
             {
                 double dfPente;
@@ -1939,10 +1943,10 @@ namespace Datacal
 				        eErr = eCalculErreur.IDS_VCALC_ERR_DIV0;
 			        else
 			        {
-				        // Integer division truncates toward zero through an int cast. For example,
+				        // Integer division truncates toward zero through a long cast. For example,
 				        // 7 DIV 2 = 3 and -7 DIV 2 = -3. MOD keeps the sign of the dividend: -7
 				        // MOD 2 = -7 - (-3*2) = -1.
-				        dwHlp = (int)(pdfFirst/pdfSec);
+				        dwHlp = (long)(pdfFirst/pdfSec);
 				        if (nCodop == CALC_DIVENT)
                             pdfFirst = dwHlp;
 				        else

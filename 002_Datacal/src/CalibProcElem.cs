@@ -91,6 +91,7 @@ namespace Datacal
 		public void Deserialize(DatacalFileStream fs)
 		{
 			BinaryFormatter binForm = new BinaryFormatter();
+			binForm.Binder = new InstrDataBinder();
 			_procSignature = (Int32)binForm.Deserialize(fs);
 			_calibProc.Deserialize(fs);
 			_reportList.Clear();

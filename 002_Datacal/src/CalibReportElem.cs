@@ -83,6 +83,7 @@ namespace Datacal
 		{
 			// _eCalibProcRef est serialisé à part
 			BinaryFormatter binForm = new BinaryFormatter();
+			binForm.Binder = new InstrDataBinder();
 			_signature = (Int32)binForm.Deserialize(fs);
 			_calibReport.Deserialize(fs);
 		}

@@ -41,6 +41,7 @@ namespace Datacal
 		public void Deserialize(DatacalFileStream fs)
 		{
 			BinaryFormatter binForm = new BinaryFormatter();
+			binForm.Binder = new InstrDataBinder();
 			_instrConfig = binForm.Deserialize(fs);
 		}
 		

@@ -218,7 +218,7 @@ namespace Datacal
 				
 				fs = new DatacalFileStream(
 										_configFileName, 
-										FileMode.OpenOrCreate, 
+										FileMode.Create, 
 										FileAccess.Write);
 
 				// Recording current version number
@@ -280,6 +280,7 @@ namespace Datacal
 				Exception errFormatExc = new Exception(_resourceFile.GetString("IDS_ERR_BAD_CFG_FILE_FORMAT"));
 
 				BinaryFormatter binFormater = new BinaryFormatter();
+				binFormater.Binder = new InstrDataBinder();
 
 				fs = new DatacalFileStream(
 										_configFileName, 
@@ -739,7 +740,7 @@ namespace Datacal
 				
 				DatacalFileStream dcbfile = new DatacalFileStream(
 																	filename,
-																	FileMode.OpenOrCreate,
+																	FileMode.Create,
 																	FileAccess.Write);
 
 				// Recording current version number
@@ -775,6 +776,7 @@ namespace Datacal
 				Exception errFormatExc = new Exception(_resourceFile.GetString("IDS_ERR_BAD_BURST_FILE_FORMAT"));
 			
 				BinaryFormatter binFormater = new BinaryFormatter();
+				binFormater.Binder = new InstrDataBinder();
 
 				dcbfile = new DatacalFileStream(
 												filename,

@@ -1061,7 +1061,7 @@ namespace Datacal
         private void DatacalTimer_Tick(object sender, EventArgs e)
         {
             // capslock
-            if (Console.CapsLock != ! this._capsLock)
+            if (Console.CapsLock != this._capsLock)
             {
                 if (Console.CapsLock)
                     lbStatStripCapslock.Text = "CAP";
@@ -1069,7 +1069,7 @@ namespace Datacal
                     lbStatStripCapslock.Text = "" ;
             }
             // numlock
-            if (Console.NumberLock != ! this._numLock)
+            if (Console.NumberLock != this._numLock)
             {
                 if (Console.NumberLock)
                     lbStatStripNumlock.Text = "NUM"; 

@@ -409,10 +409,9 @@ namespace Datacal {
 								case eFctCategories.FCTCAT_MATH	: this.lbMathFunct.Items.Add(li)	; break;
 								case eFctCategories.FCTCAT_STAT	: this.lbStatFunct.Items.Add(li)	; break;
 								case eFctCategories.FCTCAT_LIN	: this.lbLinFunct.Items.Add(li)		; break;
-								// Logic functions share the logic-operator list, so that list can
-								// hold both operator ids and function ids. Help for its items is
-								// always looked up as an operator.
-								case eFctCategories.FCTCAT_LOGIC: this.lbLogicOper.Items.Add(li)	; break;
+								// Logic functions share the logic-operator list. Their ids follow
+								// the operator ids there, so their help is looked up as a function.
+								case eFctCategories.FCTCAT_LOGIC: this.lbLogicOper.Items.Add(new listElem(dwId+(uint)this._calcul.GetOperatorsQty(),hstrHlp))	; break;
 								default							: this.lbMiscFunct.Items.Add(li)	; break;
 							}
 						}
@@ -477,7 +476,10 @@ namespace Datacal {
 			eOprtrCategories iCat = eOprtrCategories.OPRTRCAT_LOGIC;
 			if (iIndex >= 0) {
 				listElem	li = (listElem)lbox.SelectedItem;
-				this._calcul.GetOperatorHlpString(li.dwId,ref strHelp,ref iCat);
+				uint		nbOper = (uint)this._calcul.GetOperatorsQty();
+				eFctCategories iCatFct = eFctCategories.FCTCAT_LOGIC;
+				if (li.dwId >= nbOper) this._calcul.GetFunctionHlpString(li.dwId-nbOper,ref strHelp,ref iCatFct);
+				else this._calcul.GetOperatorHlpString(li.dwId,ref strHelp,ref iCat);
 				strHelp = strHelp.Replace("®","\r\n");
 				this.tbHelp.Text = strHelp;
 			}

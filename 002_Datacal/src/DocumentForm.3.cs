@@ -251,9 +251,10 @@ namespace Datacal
 
             if (nodeUnderCursor != null)
             {
-                // Only the tree node tagged TAG_DISPL_BURSTS_TREVIEW_ITEM accepts a drop; over
-                // empty space the effect is left unchanged.
-                if ((nodeUnderCursor.Tag is uint && (uint)nodeUnderCursor.Tag == TAG_DISPL_BURSTS_TREVIEW_ITEM))
+                // Only the tree node tagged TAG_DISPL_BURSTS_TREVIEW_ITEM accepts a drop, and only
+                // of a series; over empty space the effect is left unchanged.
+                if ((nodeUnderCursor.Tag is uint && (uint)nodeUnderCursor.Tag == TAG_DISPL_BURSTS_TREVIEW_ITEM)
+                    && e.Data.GetDataPresent(typeof(MemBurstElem)))
                 {
                     e.Effect = DragDropEffects.Copy;
                 }

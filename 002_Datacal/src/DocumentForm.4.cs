@@ -355,18 +355,23 @@ namespace Datacal
                         {
                             difference = 0;
                             // The reference follows the same rule as the display: the true measure
-                            // in the absolute method, otherwise the set point.
-                            if (eCalibProc.CalibProc.CalibrationMethod == eCalibratMethod.METHOD_ABSOLUTE)
+                            // in the absolute method, otherwise the set point. As on screen, a
+                            // point with no valid reading (double.MaxValue) has a zero difference
+                            // and the error text in place of the failed values.
+                            string strError = Resource.IDS_ERROR.ToUpper();
+                            if ((point.trueMeasure == double.MaxValue) || (point.readMeasure == double.MaxValue) || (point.setPoint == double.MaxValue))
+                                difference = 0;
+                            else if (eCalibProc.CalibProc.CalibrationMethod == eCalibratMethod.METHOD_ABSOLUTE)
                                 difference = eCalibProc.CalibProc.InScalingV1.ScalePoint(point.readMeasure) - point.trueMeasure;
                             else
                                 difference = eCalibProc.CalibProc.InScalingV1.ScalePoint(point.readMeasure) - point.setPoint;
                             // Column order must match the header line written above: set point,
                             // measure, scaled value, reference (absolute method only), then
                             // difference.
-                            line = point.setPoint.ToString("F4") + _HORIZONTAL_TABULATIONS + point.readMeasure.ToString("F4");
-                            line += _HORIZONTAL_TABULATIONS + eCalibProc.CalibProc.InScalingV1.ScalePoint(point.readMeasure).ToString("F4");
+                            line = point.setPoint.ToString("F4") + _HORIZONTAL_TABULATIONS + (point.readMeasure != double.MaxValue ? point.readMeasure.ToString("F4") : strError);
+                            line += _HORIZONTAL_TABULATIONS + (point.readMeasure != double.MaxValue ? eCalibProc.CalibProc.InScalingV1.ScalePoint(point.readMeasure).ToString("F4") : strError);
                             if (eCalibProc.CalibProc.CalibrationMethod == eCalibratMethod.METHOD_ABSOLUTE)
-                                line += _HORIZONTAL_TABULATIONS + point.trueMeasure.ToString("F4");
+                                line += _HORIZONTAL_TABULATIONS + (point.trueMeasure != double.MaxValue ? point.trueMeasure.ToString("F4") : strError);
                             line += _HORIZONTAL_TABULATIONS + difference.ToString("F4");
                             streamWritter.WriteLine(line);
                         }

@@ -184,30 +184,32 @@ namespace Datacal
                 return;
 
             // Reports are deleted one per pass, highest CalibReport.Number first, each pass taking
-            // the largest number still below the one just deleted. With checked reports 2, 5 and 3
-            // the order is 5, 3, 2. Two checked reports with the same number are only deleted
-            // once, because the strict "<" skips the second.
+            // the largest number not above the one just deleted, among the reports not deleted
+            // yet. With checked reports 2, 5 and 3 the order is 5, 3, 2; two checked reports with
+            // the same number (from two procedures) are both deleted, and so is a report 0.
             int cpNrecent = Int32.MaxValue;     //on commence par un indice CalProc le plus grand possible
             CalibReportElem cpr = null;
+            List<CalibReportElem> lstRepDone = new List<CalibReportElem>();    //rapports déjà effacés
             // Reports are removed before procedures, so a procedure whose checked reports were all
             // deleted here is still judged by its in-memory ReportList in the next loop.
             for (int i = 0; i < nDel_Rep; i++)  //on efface maintenant les rapports ayant les plus grand index d'abord
             {
-                int cpN = 0;
+                int cpN = -1;
                 foreach (ListViewItem item in checkedItems)
                 {
                     if (item.Tag is CalibReportElem)// on recherhe le plus grand index CP du CalibProc correspondant au rapport...
                     {
                         CalibReportElem repr = (CalibReportElem)item.Tag;
-                        if (repr.CalibReport.Number > cpN && repr.CalibReport.Number < cpNrecent)    //le rapport CR le plus grand index mais inférieur au plus grand index précédemment effacé
+                        if (repr.CalibReport.Number > cpN && repr.CalibReport.Number <= cpNrecent && !lstRepDone.Contains(repr))    //le rapport CR le plus grand index mais pas au-dessus du plus grand index précédemment effacé
                         {
                             cpN = repr.CalibReport.Number;
                             cpr = repr; //on stocke ce rapport
                         }
                     }
                 }
-                // cpr keeps the last match, so this relies on nDel_Rep counting exactly the
+                // Each pass finds a report not deleted yet, because nDel_Rep counts exactly the
                 // CalibReportElem items scanned here.
+                lstRepDone.Add(cpr);
                 CalibProcElem cp = cpr.ECalibProcRef;
                 _document.InstrComponent.DeleteCalibrationReport(cp.CalibProc.Number,
                                                                         cpN,

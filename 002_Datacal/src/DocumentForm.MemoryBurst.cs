@@ -226,10 +226,10 @@ namespace Datacal
                         strText = string.Format(_resourceFile.GetString("IDS_MEM_BURST_ALREADY_EXIST"), memBurstElem.MemBurst.Name) +
                             "\n" + _resourceFile.GetString("IDS_ASK_ADD_MEM_BURST");
 
-                        // This dialog and the name prompt below are opened from the worker thread
-                        // while the progress form is modal on the UI thread.
-                        DialogResult diRes = MessageBox.Show(strText, DatacalApp.Title,
-                                            MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
+                        // This dialog and the name prompt below are opened on the UI thread,
+                        // owned by the progress form that is modal there.
+                        DialogResult diRes = (DialogResult)_frmWait.Invoke(new Func<DialogResult>(delegate { return MessageBox.Show(_frmWait, strText, DatacalApp.Title,
+                                            MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1); }));
                         if (diRes == DialogResult.No)
                             continue;
                     }
@@ -248,10 +248,11 @@ namespace Datacal
                     // Asks again for as long as the proposed name is already used locally. If the
                     // device name is free the dialog is never shown and the clone keeps that name.
                     // Cancel skips this series without saving it.
+                    _frmWait.Invoke(new MethodInvoker(delegate {
                     while (_document.GetMemoryBurstByName(dlg.LineText) != null)
                     {
                         dlg.MessageText = string.Format(Resource.IDS_ASK_NEW_BURST_NAME, dlg.LineText);
-                        diRes2 = dlg.ShowDialog();
+                        diRes2 = dlg.ShowDialog(_frmWait);
                         if (diRes2 == DialogResult.Cancel)
                         {
                             bCancelEntry = true;
@@ -261,6 +262,7 @@ namespace Datacal
                         // must hold the new name before the next check.
                         mburst.Name = dlg.LineText;
                     }
+                    }));
                     if (!bCancelEntry)
                     {
                         string pathName = Document.GenerateBurstFileName(mburst.Name);
@@ -298,6 +300,10 @@ namespace Datacal
         private void bw_RunWorkerCompleted_ReadSelectedBursts(object sender, RunWorkerCompletedEventArgs e)
         {
             _frmWait.Close();
+            // An error that stopped the worker is shown; the series copied before it stay listed.
+            if (e.Error != null)
+                MessageBox.Show(_resourceFile.GetString("IDS_ERR_HEADING") + e.Error.Message, DatacalApp.Title + " : " + Resource.IDS_READ_SELECT_BURST,
+                                MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
  
         }
         /// <summary>
@@ -521,12 +527,16 @@ namespace Datacal
                     /* Load the burst point */
                     if (memBurstElem.IsPointsLoaded() == false)
                     {
-                        // If the points file fails to load the whole export returns. Any remaining
-                        // checked series are not exported, and the cursor is not restored on this
-                        // path.
+                        // If the points file fails to load the whole export returns, after closing
+                        // the file and restoring the cursor. Any remaining checked series are not
+                        // exported.
                         if (Document.LoadMemoryBurstFile(memBurstElem.MemBurst, memBurstElem.PathName,
                                                         true) != (int)eErrCode.AOIP_ERR_NONE)
+                        {
+                            sw.Close();
+                            parentForm.Cursor = csr;
                             return;
+                        }
                     }
                     sw.WriteLine(_resourceFile.GetString("IDS_TIME_FIELD") + ";" + 
                                  _resourceFile.GetString("IDS_MEASURE_FIELD"));
@@ -695,8 +705,7 @@ namespace Datacal
                 break;
             }
 
-            // If the load failed, computation is skipped, but the save below still runs with
-            // mBurst as the dialog left it.
+            // If the load failed, nothing is computed, saved or listed.
             if (!bLoadFailed)
             {
                 /* Begin to compute the value of calcul */
@@ -742,12 +751,14 @@ namespace Datacal
                 }
                 mBurst.PointsQty = mBurst.LstMemoryPoints.Count;
                 // Timestamps are in seconds; TimeSpan ticks are 100 ns, so 2.5 s gives 25,000,000
-                // ticks. If no point was produced, index PointsQty - 1 is -1.
-                TimeSpan timeSpan = new TimeSpan((long)(mBurst.LstMemoryPoints[mBurst.PointsQty - 1].timeStamp * 10000000));
+                // ticks. If no point was produced, the last point date is the first one.
+                TimeSpan timeSpan = (mBurst.PointsQty == 0) ? TimeSpan.Zero : new TimeSpan((long)(mBurst.LstMemoryPoints[mBurst.PointsQty - 1].timeStamp * 10000000));
                 mBurst.DateLastPoint = mBurst.DateFirstPoint + (timeSpan);
 
                 this.Cursor = csr;
             }
+            else
+                return;
             /* Now save the calcul burst in file and burst list */
             Cursor save = this.Cursor;
             this.Cursor = Cursors.WaitCursor;

@@ -430,7 +430,8 @@ namespace Datacal
             tsbtConfiguration_Click(tsbtConfiguration, null);
 
             tsbtConfiguration.Checked = true;
-            _cfgCommPanel.BringToFront();
+            if(_cfgCommPanel != null)
+                _cfgCommPanel.BringToFront();
         }
 
         // The MDI parent follows the active document (status bar, toolbar), however it was activated.
@@ -734,6 +735,7 @@ namespace Datacal
                 frmPrint.PrintPVCalib(calRepElem);
 
                 frmPrint.ShowDialog();
+                frmPrint.Dispose();
             }
 
             if(tvMainDoc.SelectedNode.Tag is MemBurstElem)
@@ -753,6 +755,7 @@ namespace Datacal
                 frmPrint.PrintMemoryBurst((MemBurstElem)tvMainDoc.SelectedNode.Tag);
 
                 frmPrint.ShowDialog();
+                frmPrint.Dispose();
             }
         }
         #endregion
@@ -916,8 +919,12 @@ namespace Datacal
             tsbtConfiguration.Checked = true;
             // The tree is rebuilt with the configuration list each time this view is chosen.
             DisplayTreeviewConfigurationList(false, "");
-            _cfgCommPanel.BringToFront();
-            _cfgCommPanel.Focus();
+            // Without comm config and general setup there is no comm panel to show.
+            if(_cfgCommPanel != null)
+            {
+                _cfgCommPanel.BringToFront();
+                _cfgCommPanel.Focus();
+            }
 
             // Au moins un element dans l'arbre, permettra de donner un contexte à l'aide si clic directement dans fenetre 
             tvMainDoc.SelectedNode = tvMainDoc.Nodes[0];

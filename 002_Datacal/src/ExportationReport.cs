@@ -13,7 +13,7 @@ namespace Datacal
 {
     /// <summary>
     /// Renders a LocalReport into one EMF stream per page, then prints those streams in order. The
-    /// streams belong to this object and are closed only by Dispose.
+    /// streams belong to this object and are closed by Dispose or by the next DoPrinting.
     /// </summary>
     public class ExportationReport : IDisposable
     {
@@ -73,6 +73,8 @@ namespace Datacal
                         "  <MarginBottom>0.2in</MarginBottom>" +
                         "</DeviceInfo>";
                 Warning[] warnings;
+                // The pages of an earlier DoPrinting on this object are closed first.
+                Dispose();
                 m_streams = new List<Stream>();
 
                 report.Render("Image", deviceInfo, CreateStream, out warnings);
@@ -97,6 +99,7 @@ namespace Datacal
             // stretched to PageBounds; the 0.2in margins are already inside the rendered image.
             Metafile pageImage = new Metafile(m_streams[m_currentPageIndex]);
             ev.Graphics.DrawImage(pageImage, ev.PageBounds);
+            pageImage.Dispose();
             m_currentPageIndex++;
             // With 3 streams, the index is 3 after the third page, so printing stops.
             ev.HasMorePages = (m_currentPageIndex < m_streams.Count);

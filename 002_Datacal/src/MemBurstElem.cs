@@ -86,6 +86,7 @@ namespace Datacal
 		public void Deserialize(DatacalFileStream fs, bool withPoints)
 		{
 			BinaryFormatter binForm = new BinaryFormatter();
+			binForm.Binder = new InstrDataBinder();
 			_pathName = (string)binForm.Deserialize(fs);
 			_signature = (Int32)binForm.Deserialize(fs);
 			if(fs.FileVersion.Major >= 2)

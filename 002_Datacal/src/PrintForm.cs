@@ -251,8 +251,8 @@ namespace Datacal
                     srcRow.GraphData4 = proc.CalibProc.GetPointErrorMin(setPointDbl, i);
                 }
                 else {
-                    srcRow.GraphData3 = proc.CalibProc.InScalingV1.ScalePoint(cptEl.readMeasure) - setPointDbl;
-                    srcRow.GraphData4 = proc.CalibProc.InScalingV1.ScalePoint(cptEl.readMeasure) - setPointDbl;
+                    srcRow.GraphData3 = equivInputDbl;
+                    srcRow.GraphData4 = equivInputDbl;
                 }
 
                 // Only the last row carries the Y axis range. The other rows leave GraphMin and

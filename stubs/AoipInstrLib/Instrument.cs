@@ -199,6 +199,7 @@ namespace AoipInstrLib
 		public void Deserialize(Stream fs)
 		{
 			BinaryFormatter bf = new BinaryFormatter();
+			bf.Binder = new OwnTypesBinder();
 			_configs = (List<InstrConfiguration>)bf.Deserialize(fs);
 			_comm = (CommSettings)bf.Deserialize(fs);
 			_setup = (GeneralSetup)bf.Deserialize(fs);

@@ -478,6 +478,7 @@ namespace Datacal.Licence
 			
 			ev.Graphics.DrawString(title, Font1, Brushes.Black, intxCenter, intyoff, StrF);
 			
+			Font1.Dispose();
 			Font1 = new Font("Arial", 12, FontStyle.Regular);
 			// Body text switches to Near alignment, so later x/y points are top-left corners. This
 			// must follow the title draw, since StrF is shared.
@@ -550,6 +551,8 @@ namespace Datacal.Licence
 			// The provider text is drawn at the contact-name value column, not at the left margin,
 			// and multi-line provider text is drawn from this single origin.
 			ev.Graphics.DrawString(tbLicProviderInfo.Text, Font1, Brushes.Black, intxTextOff, intyoff, StrF);
+			Font1.Dispose();
+			StrF.Dispose();
 
 			return;
 		}
