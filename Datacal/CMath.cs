@@ -109,7 +109,7 @@ public class CMath
         for(int k = 0;k < nQtyPoints; k++)
         {
             j = nOrdre;
-            Val = (double)1.0;
+            Val = 1.0;
             // build B vector and diag part of A matrix
             for(;j >= 0; j--)
             {
@@ -134,7 +134,6 @@ public class CMath
             }
         }
 
-        int iRes = CMath.GaussJordan(A,Poly,B,nOrdre+1);
-        return iRes;
+        return CMath.GaussJordan(A,Poly,B,nOrdre+1);
     }
 }

@@ -346,8 +346,8 @@ namespace Datacal
         private eCalculErreur CodeFonction()
         {
             int lg;
-            int _lgmax = 0;
-            int _nindmax = 0;
+            int lgMax = 0;
+            int nIndMax = 0;
 
             /* On essaie d'identifier chaque Fonction */
             /* On retiendra la plus longue, pour ne pas reconnaître */
@@ -356,24 +356,24 @@ namespace Datacal
                 if (IsThisKeyWord(aFonctions[i].sIdsMotCle))
                 {
                     lg = aFonctions[i].sIdsMotCle.Length;
-                    if (lg > _lgmax)
+                    if (lg > lgMax)
                     {
-                        _lgmax = lg;
-                        _nindmax = i;
+                        lgMax = lg;
+                        nIndMax = i;
                     }
                 }
 
-            if (_lgmax != 0)
+            if (lgMax != 0)
             {
-                _iExpr += _lgmax;
+                _iExpr += lgMax;
 
                 _abyExpr.Add(CALC_OPRDE_FONCTION);
                 // The function's table index is stored. At run time FctCalcul of the same entry
                 // consumes whatever bytes FctCodage appended after this index, so each coder and
                 // calculator pair must agree on the layout.
-                _abyExpr.Add((byte)_nindmax);
+                _abyExpr.Add((byte)nIndMax);
 
-                return aFonctions[_nindmax].FctCodage(this);
+                return aFonctions[nIndMax].FctCodage(this);
             }
             else
                 return eCalculErreur.IDS_VCALC_ERR_FCTINCONNUE;
@@ -384,8 +384,8 @@ namespace Datacal
         private eCalculErreur CodeConstante()
         {
             int lg;
-            int _lgmax = 0;
-            int _nindmax = 0;
+            int lgMax = 0;
+            int nIndMax = 0;
 
             /* On essaie d'identifier chaque constante */
             /* On retiendra la plus longue, pour ne pas reconnaître */
@@ -394,19 +394,19 @@ namespace Datacal
                 if (IsThisKeyWord(aConstantes[i].sIdsMotCle))
                 {
                     lg = aConstantes[i].sIdsMotCle.Length;
-                    if (lg > _lgmax)
+                    if (lg > lgMax)
                     {
-                        _lgmax = lg;
-                        _nindmax = i;
+                        lgMax = lg;
+                        nIndMax = i;
                     }
                 }
 
-            if (_lgmax != 0)
+            if (lgMax != 0)
             {
-                _iExpr += _lgmax;
+                _iExpr += lgMax;
 
                 _abyExpr.Add(CALC_OPRDE_CONST);
-                AddDouble(aConstantes[_nindmax].dfValue);
+                AddDouble(aConstantes[nIndMax].dfValue);
 
                 return eCalculErreur.IDS_VCALC_ERR_NOERROR;
             }
@@ -553,7 +553,7 @@ namespace Datacal
 
         private eCalculErreur CodeNumVoie()
         {
-            int i, nCrochOuvert;
+            int i, nPosFin;
             String StrChan;
             Boolean bOk;
             
@@ -567,13 +567,13 @@ namespace Datacal
 
             // The channel name runs to the first ')', so a channel name cannot itself contain ')'.
             // Trailing blanks are trimmed, and leading blanks were skipped above.
-            nCrochOuvert = _sExpr.IndexOf(')', _iExpr);
-            if (nCrochOuvert < _iExpr)
+            nPosFin = _sExpr.IndexOf(')', _iExpr);
+            if (nPosFin < _iExpr)
                 return eCalculErreur.IDS_VCALC_ERR_MANQUEPARENTHFERM;
 
-            StrChan = _sExpr.Substring(_iExpr, nCrochOuvert - _iExpr);
+            StrChan = _sExpr.Substring(_iExpr, nPosFin - _iExpr);
 
-            for (i = nCrochOuvert - _iExpr; ((i > 0) && Char.IsWhiteSpace(StrChan[i - 1])); i--)
+            for (i = nPosFin - _iExpr; ((i > 0) && Char.IsWhiteSpace(StrChan[i - 1])); i--)
                 StrChan = StrChan.Remove(i - 1);
 
             uint dwChanId = 0;
@@ -587,7 +587,7 @@ namespace Datacal
             // renaming a channel does not affect compiled bytecode, but it does affect
             // recompilation from text.
             AddInt((int)dwChanId);
-            _iExpr = nCrochOuvert + 1;
+            _iExpr = nPosFin + 1;
 
             return eCalculErreur.IDS_VCALC_ERR_NOERROR;
         }
@@ -732,15 +732,14 @@ namespace Datacal
 
 
 
-	    public CCalcul (CCalcul Srce, MemoryBurst _ownerBurst):this()
+	    public CCalcul (CCalcul Srce, MemoryBurst ownerBurst):this()
 	    {
 		    // A null owner means the copy keeps the source's owner. The expression text and
 		    // compiled bytecode are duplicated, so the copy evaluates without recompiling.
-		    this._ownerBurst=(_ownerBurst==null)?Srce._ownerBurst:_ownerBurst;
+		    this._ownerBurst=(ownerBurst==null)?Srce._ownerBurst:ownerBurst;
 
             _sExpr = string.Copy(Srce._sExpr);
-            byte[] copyarrayexpr = Srce._abyExpr.ToArray();
-            _abyExpr = new List<byte>(copyarrayexpr);
+            _abyExpr = new List<byte>(Srce._abyExpr.ToArray());
             
 		    bAccessToMyChanOnly=Srce.bAccessToMyChanOnly;
 	    }
@@ -817,8 +816,7 @@ namespace Datacal
 
         private void AddInt(int nVal)
         {
-            byte[] val = new byte[sizeof(int)];
-            val = BitConverter.GetBytes(nVal);
+            byte[] val = BitConverter.GetBytes(nVal);
 
             for (int i = 0; i < val.Length; i++)
                 _abyExpr.Add(val[i]);
@@ -826,8 +824,7 @@ namespace Datacal
 
         private void AddLong(long lVal)
         {
-            byte[] val = new byte[sizeof(long)];
-            val = BitConverter.GetBytes(lVal);
+            byte[] val = BitConverter.GetBytes(lVal);
 
             for (int i = 0; i < val.Length; i++)
                 _abyExpr.Add(val[i]);
@@ -835,8 +832,7 @@ namespace Datacal
 
 	    private void AddTimeSpan(TimeSpan tsVal)
 	    {
-            byte[] val = new byte[sizeof(Int64)];
-            val = BitConverter.GetBytes(tsVal.Ticks);
+            byte[] val = BitConverter.GetBytes(tsVal.Ticks);
 
             for (int i = 0; i < val.Length; i++)
                 _abyExpr.Add(val[i]);
@@ -845,8 +841,7 @@ namespace Datacal
 
         private void AddDouble(double dfVal)
         {
-            byte[] val = new byte[sizeof(double)];
-            val = BitConverter.GetBytes(dfVal);
+            byte[] val = BitConverter.GetBytes(dfVal);
 
             for (int i = 0; i < val.Length; i++)
                 _abyExpr.Add(val[i]);
@@ -860,10 +855,10 @@ namespace Datacal
             eCalculErreur eErr;
 			string sExprbk= string.Copy(_sExpr);
 
-            List<byte> _abyExprbk=new List<byte>();
-            List<ushort> _adwChansIDsbk = new List<ushort>();
-            _abyExprbk.InsertRange(0,_abyExpr);
-			_adwChansIDsbk.InsertRange(0, _adwChansIDs);
+            List<byte> abyExprbk=new List<byte>();
+            List<ushort> adwChansIDsbk = new List<ushort>();
+            abyExprbk.InsertRange(0,_abyExpr);
+			adwChansIDsbk.InsertRange(0, _adwChansIDs);
             // Keywords are matched on upper-case text, so "sin", "Sin" and "SIN" compile alike.
             // The original casing is put back in _sExpr only on success.
             _sExpr = sExpress.ToUpper();
@@ -909,9 +904,9 @@ namespace Datacal
                 // restituer l'ancienne expression
                 _sExpr = sExprbk;
                 _abyExpr.Clear();
-                _abyExpr.InsertRange(0, _abyExprbk);
+                _abyExpr.InsertRange(0, abyExprbk);
                 _adwChansIDs.Clear();
-                _adwChansIDs.InsertRange(0, _adwChansIDsbk);
+                _adwChansIDs.InsertRange(0, adwChansIDsbk);
 
                 nOfsErr = _iExpr;
             }
@@ -985,8 +980,7 @@ namespace Datacal
 	
         private string GetErr(eCalculErreur idErr)
         {
-            string szErr =_resourceFile.GetString(idErr.ToString());
-            return szErr;
+            return _resourceFile.GetString(idErr.ToString());
         }
 
         public void Serialize(DatacalFileStream fs)
@@ -1163,7 +1157,7 @@ namespace Datacal
             aOperateurs[14] = new CODAGE_OPERATEUR("OR", Resource.IDS_VCALC_HLPOPRTR_OU, CALC_OU, 0, eOprtrCategories.OPRTRCAT_LOGIC);
 
             // Priorities: OR 0 < AND 1 < comparisons 2 < + - 3 < * / DIV MOD 4 < ^ 5.
-            aOperateurs[15] = new CODAGE_OPERATEUR(null, null, 0, 0, eOprtrCategories.OPRTRCAT_LOGIC);
+            aOperateurs[NB_OPERATEURS] = new CODAGE_OPERATEUR(null, null, 0, 0, eOprtrCategories.OPRTRCAT_LOGIC);
 
         
             /* Fonctions */
@@ -1240,7 +1234,7 @@ namespace Datacal
 
             string szPath;
             string line;
-            int nChan;
+            int nLigne;
             OpenFileDialog fileDlg = new OpenFileDialog();
             fileDlg.Title = _resourceFile.GetString("IDS_DLG_SEL_ETAL_FILE");
 
@@ -1276,7 +1270,7 @@ namespace Datacal
 
             try
             {
-                nChan = 0;
+                nLigne = 0;
                 while ((line = sr.ReadLine()) != null)
                 {
                     int ind;
@@ -1289,7 +1283,7 @@ namespace Datacal
                         strListe += line;
                         strListe += '\n';
                     }
-                    nChan++;
+                    nLigne++;
                 }
 
             }
@@ -1335,14 +1329,14 @@ namespace Datacal
             line = sText.Substring(0, ind2 + 1);
 
             string Chemin;
-            string CheminCourbe;
+            string szDocFic;
 
             if (_ddoc != null)
             {
                 Chemin = "";
-                CheminCourbe = _ddoc.ConfigFileName;
+                szDocFic = _ddoc.ConfigFileName;
                 // When a document is open, the path is stored relative to the configuration file.
-                Repert.AbsToRel(szPath, CheminCourbe, ref Chemin);
+                Repert.AbsToRel(szPath, szDocFic, ref Chemin);
                 szPath = Chemin;
             }
 
@@ -1356,7 +1350,7 @@ namespace Datacal
 
         private eCalculErreur CodeArgFctLin(bool bLinSeg)
         {
-            int nCrochOuvert;
+            int nPosFin;
 
             skipSpace();
             if (_sExpr[_iExpr] != '(')
@@ -1382,11 +1376,11 @@ namespace Datacal
             string strMclChemin;
 
             // The file path runs up to the next ';', so the path itself cannot contain ';'.
-            nCrochOuvert = _sExpr.IndexOf(GetArgFctSeparator(), _iExpr);
-            if (nCrochOuvert == -1)
+            nPosFin = _sExpr.IndexOf(GetArgFctSeparator(), _iExpr);
+            if (nPosFin == -1)
                 return eCalculErreur.IDS_VCALC_ERR_MANQUESEPARG;
             //copier la variable de chemin du fichier sans conversion
-            strMclChemin = _sExpr.Substring(_iExpr, nCrochOuvert - _iExpr);  
+            strMclChemin = _sExpr.Substring(_iExpr, nPosFin - _iExpr);  
          
             
             // convertir le chemin de la variable en chemin du fichier
@@ -1410,16 +1404,16 @@ namespace Datacal
 
 
           
-            _iExpr = nCrochOuvert + 1;
+            _iExpr = nPosFin + 1;
             skipSpace();
-            nCrochOuvert = _sExpr.IndexOf(')', _iExpr);
-            if (nCrochOuvert == -1)
+            nPosFin = _sExpr.IndexOf(')', _iExpr);
+            if (nPosFin == -1)
                 return eCalculErreur.IDS_VCALC_ERR_MANQUEPARENTHFERM;
             // The curve title is everything up to the next ')'. It is compared with each
             // upper-cased file line, so matching is case-insensitive because the expression was
             // upper-cased too.
-            string strTitre = _sExpr.Substring(_iExpr, nCrochOuvert - _iExpr);
-            _iExpr = nCrochOuvert + 1;
+            string strTitre = _sExpr.Substring(_iExpr, nPosFin - _iExpr);
+            _iExpr = nPosFin + 1;
 
             FileStream fs;
 
@@ -1493,21 +1487,21 @@ namespace Datacal
 
                 string sCoordPoint = "";
 
-                bool bFinLue = false;
+                bool bSuite = false;
                 do
                 {
 
                     ind = sLine.IndexOf('\t');
                     if (ind >= 0)
                     {
-                        bFinLue = true;
+                        bSuite = true;
                         sCoordPoint = sLine.Substring(0, ind);
                         sLine = sLine.Substring(ind+1);
                     }
                     else
                     {
                         sCoordPoint = sLine;
-                        bFinLue = false;
+                        bSuite = false;
                     }
 
                     ind = sCoordPoint.IndexOf(';');
@@ -1524,7 +1518,7 @@ namespace Datacal
                         p4ConvList.Add(tPt4Conv);
                     }
 
-                } while (bFinLue);
+                } while (bSuite);
 
                 if (p4ConvList.Count < 1)
                     return eCalculErreur.IDS_VCALC_ERR_NOTENOUGHPOINTS;
@@ -1798,7 +1792,7 @@ namespace Datacal
 
 	        int nOprdStack = 0, nOprtrStack = 0;
 	        int Prty = 0;
-            int nCodop = 0;
+            int nIndOp = 0;
 	        eCalculErreur eErr = eCalculErreur.IDS_VCALC_ERR_NOERROR;
 	        bool bBreak = false;
 
@@ -1817,15 +1811,15 @@ namespace Datacal
                     if (_abyExpr[_iExpr] == CALC_OPRTR)
                     {
                         XTractByte();
-                        nCodop = XTractByte();
+                        nIndOp = XTractByte();
                         // The byte after the tag is an index into aOperateurs, not the nCodOp
                         // value. The index is bounded here before the table is used.
-                        if (nCodop >= GetOperatorsQty())
+                        if (nIndOp >= GetOperatorsQty())
                         {
                             eErr = eCalculErreur.IDS_VCALC_ERR_EXPR;
                             break;
                         }
-                        Prty = aOperateurs[nCodop].nPriorite;
+                        Prty = aOperateurs[nIndOp].nPriorite;
                     }
                     else
                     {
@@ -1847,7 +1841,7 @@ namespace Datacal
                     }
 
                     if (!bBreak)
-                        OprtrStack[nOprtrStack++] = (byte)nCodop;
+                        OprtrStack[nOprtrStack++] = (byte)nIndOp;
                 }
 
 	        } while (!bBreak && (eErr == eCalculErreur.IDS_VCALC_ERR_NOERROR));
@@ -2073,7 +2067,7 @@ namespace Datacal
         {
             eCalculErreur eErr = calcul.LecOperande(ref pdfVal);
 	        if (eErr==eCalculErreur.IDS_VCALC_ERR_NOERROR)
-                pdfVal = Math.Floor((double)pdfVal + 0.5);
+                pdfVal = Math.Floor(pdfVal + 0.5);
     	    return eErr;
         }
 
@@ -2081,7 +2075,7 @@ namespace Datacal
         {
             eCalculErreur eErr = calcul.LecOperande(ref pdfVal);
 	        if (eErr==eCalculErreur.IDS_VCALC_ERR_NOERROR)
-                pdfVal = Math.Sin((double)pdfVal);
+                pdfVal = Math.Sin(pdfVal);
     	    return eErr;
         }
 
@@ -2089,7 +2083,7 @@ namespace Datacal
         {
             eCalculErreur eErr = calcul.LecOperande(ref pdfVal);
 	        if (eErr==eCalculErreur.IDS_VCALC_ERR_NOERROR)
-                pdfVal = Math.Cos((double)pdfVal);
+                pdfVal = Math.Cos(pdfVal);
     	    return eErr;
         }
 
@@ -2097,7 +2091,7 @@ namespace Datacal
         {
             eCalculErreur eErr = calcul.LecOperande(ref pdfVal);
 	        if (eErr==eCalculErreur.IDS_VCALC_ERR_NOERROR)
-                pdfVal = Math.Sinh((double)pdfVal);
+                pdfVal = Math.Sinh(pdfVal);
     	    return eErr;
         }
 
@@ -2105,7 +2099,7 @@ namespace Datacal
         {
             eCalculErreur eErr = calcul.LecOperande(ref pdfVal);
 	        if (eErr==eCalculErreur.IDS_VCALC_ERR_NOERROR)
-                pdfVal = Math.Cosh((double)pdfVal);
+                pdfVal = Math.Cosh(pdfVal);
     	    return eErr;
         }
 
@@ -2195,16 +2189,16 @@ namespace Datacal
             eCalculErreur eErr = eCalculErreur.IDS_VCALC_ERR_NOERROR;
             uint dwIdent = 0;
 	        double dfReel;
-            double dfMin=0, dfMax=0;
-	        double dfSount=0, dfSount2=0;
+            double dfMin=0, dfDuree=0;
+	        double dfSomme=0, dfSomme2=0;
 
             // Skips the VARIABLE tag written by CodeVariable, then reads the channel id.
             XTractByte();
             XTractDword(ref dwIdent);
 	
-            // Skips the TIMESPAN tag, then reads the window length in seconds into dfMax.
+            // Skips the TIMESPAN tag, then reads the window length in seconds into dfDuree.
             XTractByte();
-            XTractDouble(ref dfMax);
+            XTractDouble(ref dfDuree);
 
             if (_ddoc == null)
                 return eCalculErreur.IDS_VCALC_ERR_NODOCUMENT;
@@ -2224,7 +2218,7 @@ namespace Datacal
 
             // The window starts at the current document time minus the duration, clamped at 0. For
             // example, at time 100 s with a 5400 s window, every point from 0 onward counts.
-            dfMin = _ddoc.GetCalculCurrentTimeStamp() - dfMax; 
+            dfMin = _ddoc.GetCalculCurrentTimeStamp() - dfDuree; 
 	        if (dfMin < 0)
 		        dfMin=0;
 
@@ -2238,14 +2232,14 @@ namespace Datacal
             if (!mb.GetMemoryPoint(nIndex, ref mp))
                 return eCalculErreur.IDS_VCALC_ERR_NORECORD;
 
-            pdfVal = dfSount = mp.measure;
+            pdfVal = dfSomme = mp.measure;
             if (mp.erreur != 0)
                 eErr = ConvertMeasErreur(mp.erreur);
             // If even the newest point is older than the window, there is no data for the
             // statistic.
             if (mp.timeStamp < dfMin)
                 return eCalculErreur.IDS_VCALC_ERR_NORECORD;
-            dfSount2 = dfSount * dfSount;
+            dfSomme2 = dfSomme * dfSomme;
 
             int nbpoints = 1;
 
@@ -2274,11 +2268,11 @@ namespace Datacal
                         pdfVal=dfReel;  // on garde le dernier
                         break;
                     case CALC_ECT:
-                        dfSount2 += dfReel * dfReel;
-                        dfSount += dfReel;
+                        dfSomme2 += dfReel * dfReel;
+                        dfSomme += dfReel;
                         break;
                     case CALC_MOY:
-                        dfSount += dfReel;
+                        dfSomme += dfReel;
                         break;
                     default:
                         break;
@@ -2291,7 +2285,7 @@ namespace Datacal
 
             if ((nElemStat == CALC_MOY) || (nElemStat == CALC_ECT))
             {
-                double dfAver = dfSount / nbpoints;
+                double dfAver = dfSomme / nbpoints;
 
                 if (nElemStat == CALC_MOY)
                     pdfVal = dfAver;
@@ -2300,7 +2294,7 @@ namespace Datacal
                     // The standard deviation is computed as sqrt(E[x²] - mean²). For values 2 and
                     // 4: mean 3, E[x²] = 10, variance 1, deviation 1. Small negative values from
                     // rounding are clamped to 0 before the square root.
-                    pdfVal = (dfSount2 / nbpoints) - dfAver * dfAver;
+                    pdfVal = (dfSomme2 / nbpoints) - dfAver * dfAver;
                     if (pdfVal<0.0)
                         pdfVal=0.0;
                     pdfVal = Math.Sqrt(pdfVal);
@@ -2313,27 +2307,27 @@ namespace Datacal
 
         private eCalculErreur CalcMaxV(CCalcul calcul, ref double pdfVal)
         {
-            return calcul.CalcStatV(ref pdfVal, (int)CALC_MAXI);
+            return calcul.CalcStatV(ref pdfVal, CALC_MAXI);
         }
 
         private eCalculErreur CalcMinV(CCalcul calcul, ref double pdfVal)
         {
-            return calcul.CalcStatV(ref pdfVal, (int)CALC_MINI);
+            return calcul.CalcStatV(ref pdfVal, CALC_MINI);
         }
 
         private eCalculErreur CalcMoyV(CCalcul calcul, ref double pdfVal)
         {
-            return calcul.CalcStatV(ref pdfVal, (int)CALC_MOY);
+            return calcul.CalcStatV(ref pdfVal, CALC_MOY);
         }
 
         private eCalculErreur CalcEctV(CCalcul calcul, ref double pdfVal)
         {
-            return calcul.CalcStatV(ref pdfVal, (int)CALC_ECT);
+            return calcul.CalcStatV(ref pdfVal, CALC_ECT);
         }
 
         private eCalculErreur CalcHistV(CCalcul calcul, ref double pdfVal)
         {
-            return calcul.CalcStatV(ref pdfVal, (int)CALC_HIST);
+            return calcul.CalcStatV(ref pdfVal, CALC_HIST);
         }
 
 	    private eCalculErreur CalcHJ(CCalcul calcul, ref double pdfVal)

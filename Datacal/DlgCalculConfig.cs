@@ -540,7 +540,7 @@ namespace Datacal {
 			// Every list is scanned, but the Enter handlers clear every other list, so normally
 			// one list at most has a selection and one item is inserted.
 			for(i=0;i<this._tlistbox.Length;i++) {
-				ListBox lbox = (ListBox)this._tlistbox[i].lbox;
+				ListBox lbox = this._tlistbox[i].lbox;
 
 				iIndex = lbox.SelectedIndex;
 				if (iIndex >= 0) {
@@ -643,10 +643,9 @@ namespace Datacal {
 			if (iErr == eCalculErreur.IDS_VCALC_ERR_NOERROR)
 				this.DialogResult = DialogResult.OK;
 			else {
-				string strTemp = iErr.ToString();
 				// The error enum name doubles as the resource key. '®' in the stored text marks a
 				// line break.
-				string strMsg = this._resourceFile.GetString(strTemp).Replace('®','\n');
+				string strMsg = this._resourceFile.GetString(iErr.ToString()).Replace('®','\n');
 				MessageBox.Show(strMsg,DatacalApp.Title + " : " +  Resource.IDS_CONFIG_CALCUL,MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
 				// Moves the caret to the position the parser reported, so the user lands on the
 				// error.
