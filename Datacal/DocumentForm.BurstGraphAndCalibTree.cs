@@ -117,7 +117,7 @@ namespace Datacal
             }
             //Creation du plot pour le graphique
             ScatterPlot plot = new ScatterPlot();
-            // Colours are reused cyclically by plot count; with four colours, the fifth plot gets
+            // Colours are reused cyclically by plot count; with six colours, the seventh plot gets
             // the first colour again.
             plot.LineColor = traceColor[burstGraph.Plots.Count % traceColor.Length];
             // The plot and its legend item both carry the series in Tag, which is how
@@ -209,11 +209,9 @@ namespace Datacal
         {
             if (e.Button == MouseButtons.Right)
             {
-                Point eclickPoint = new Point();
-                eclickPoint = e.Location;
                 // The position is stored here because the context menu's Opening and Click
                 // handlers receive no mouse coordinates.
-                burstLegend.Tag = eclickPoint;
+                burstLegend.Tag = e.Location;
             }
         }
 
@@ -347,9 +345,9 @@ namespace Datacal
             _nodeCalibProcLocal = new TreeNode(Resource.IDS_LOCAL_CALIB_PROC);
             _nodeCalibProcLocal.ImageIndex = _nodeCalibProcLocal.SelectedImageIndex = 0;
             _nodeCalibProcLocal.ContextMenuStrip = menuCalibTreeView;
-            // 0xFFFFFF80 marks the local procedure root and 0xFFFFFF81 the instrument root; the
-            // selection handler tests these exact values.
-            _nodeCalibProcLocal.Tag = 0xFFFFFF80;
+            // TAG_LOCAL_CALIB_TREVIEW_ITEM marks the local procedure root and TAG_INSTR_CALIB_TREVIEW_ITEM
+            // the instrument root; the selection handler tests these exact values.
+            _nodeCalibProcLocal.Tag = TAG_LOCAL_CALIB_TREVIEW_ITEM;
             tvMainDoc.Nodes.Add(_nodeCalibProcLocal);
 
             foreach (CalibProcElem ProcElem in Document.CalibProcList)
@@ -369,7 +367,7 @@ namespace Datacal
             // Instrument procedures get no context menu, unlike local ones.
             _nodeCalibProcInstr = new TreeNode(_resourceFile.GetString("IDS_INSTR_CALIB_PROC"));
             _nodeCalibProcInstr.ImageIndex = _nodeCalibProcInstr.SelectedImageIndex = 0;
-            _nodeCalibProcInstr.Tag = 0xFFFFFF81;
+            _nodeCalibProcInstr.Tag = TAG_INSTR_CALIB_TREVIEW_ITEM;
             tvMainDoc.Nodes.Add(_nodeCalibProcInstr);
 
             foreach (CalibProcElem ProcElem in _instrCalibProcList)
@@ -414,9 +412,9 @@ namespace Datacal
                 // An explicit node to select takes precedence over the saved root selection.
                 if (nodeToselect == null)
                 {
-                    if (nodeTag == 0xFFFFFF80)
+                    if (nodeTag == TAG_LOCAL_CALIB_TREVIEW_ITEM)
                         tvMainDoc.SelectedNode = _nodeCalibProcLocal;
-                    else if (nodeTag == 0xFFFFFF81)
+                    else if (nodeTag == TAG_INSTR_CALIB_TREVIEW_ITEM)
                         tvMainDoc.SelectedNode = _nodeCalibProcInstr;
                 }
                 else
@@ -444,39 +442,39 @@ namespace Datacal
             if (e.Node.Tag is uint)
             {
                 uint eTag = (uint)e.Node.Tag;
-                if (eTag == 0xFFFFFF80)//Local calibration proc
+                if (eTag == TAG_LOCAL_CALIB_TREVIEW_ITEM)//Local calibration proc
                 {
                     CalibProcLocalListPanel.BringToFront();
                     SetOnLineHelpContext("ProcLocales.htm", null);
                     return;
                 }
-                else if (eTag == 0xFFFFFF81)//Instr calibration proc
+                else if (eTag == TAG_INSTR_CALIB_TREVIEW_ITEM)//Instr calibration proc
                 {
                     CalibProcInstrListPanel.BringToFront();
                     SetOnLineHelpContext("ProcInstr.htm", null);
                     return;
                 }
             }
-            else if (e.Node.Tag is CalibProcElem && (uint)e.Node.Parent.Tag == 0xFFFFFF80)
+            else if (e.Node.Tag is CalibProcElem && (uint)e.Node.Parent.Tag == TAG_LOCAL_CALIB_TREVIEW_ITEM)
             {
                 CalibProcElem eProc = (CalibProcElem)e.Node.Tag;
-                CalibrationProc pInstrCalibProc = eProc.CalibProc;
+                CalibrationProc pCalibProc = eProc.CalibProc;
                 //Si la procedure de calibration contient des rapports on fait une copie car il ne faut pas la modifier
                 if (eProc.ReportList.Count != 0)
                 {
-                    CalibrationProc pInstrCalibProcClone = (CalibrationProc)pInstrCalibProc.Clone();
-                    _tempCalibProc = pInstrCalibProcClone;
-                    Document.InstrComponent.EditCalibrationProc(pInstrCalibProcClone);
+                    CalibrationProc pCalibProcClone = (CalibrationProc)pCalibProc.Clone();
+                    _tempCalibProc = pCalibProcClone;
+                    Document.InstrComponent.EditCalibrationProc(pCalibProcClone);
                 }
                 else
-                    Document.InstrComponent.EditCalibrationProc(pInstrCalibProc);
+                    Document.InstrComponent.EditCalibrationProc(pCalibProc);
                 //On affiche la procedure de calibration
                 _calibProcPanel.BringToFront();
                 // The panel Tag keeps the original tree tag, not the clone.
                 _calibProcPanel.Tag = e.Node.Tag;
                 SetOnLineHelpContext("ProcEtal.htm", null);
             }
-            else if (e.Node.Tag is CalibReportElem && (uint)e.Node.Parent.Parent.Tag == 0xFFFFFF80)
+            else if (e.Node.Tag is CalibReportElem && (uint)e.Node.Parent.Parent.Tag == TAG_LOCAL_CALIB_TREVIEW_ITEM)
             {
                 CalibReportElem eReport = (CalibReportElem)e.Node.Tag;
                 DisplayCalibReportPanel(eReport);
@@ -484,12 +482,12 @@ namespace Datacal
                 CalibReportPanel.Tag = e.Node.Tag;
                 SetOnLineHelpContext("RapportEtal.htm", null);
             }
-            else if (e.Node.Tag is CalibProcElem && (uint)e.Node.Parent.Tag == 0xFFFFFF81)
+            else if (e.Node.Tag is CalibProcElem && (uint)e.Node.Parent.Tag == TAG_INSTR_CALIB_TREVIEW_ITEM)
             {
                 CalibProcInstrListPanel.BringToFront();
                 SetOnLineHelpContext("ProcInstr.htm", null);
             }
-            else if (e.Node.Tag is CalibReportElem && (uint)e.Node.Parent.Parent.Tag == 0xFFFFFF81)
+            else if (e.Node.Tag is CalibReportElem && (uint)e.Node.Parent.Parent.Tag == TAG_INSTR_CALIB_TREVIEW_ITEM)
             {
                 CalibProcInstrListPanel.BringToFront();
                 SetOnLineHelpContext("ProcInstr.htm", null);
@@ -498,13 +496,10 @@ namespace Datacal
 
         private Panel CreateCalibrationProcPanel()
         {
-            int currentTop = 10;
             this.SuspendLayout();
             Panel calibProcPanelTemp = CreateGenericPanel(splitContainerMain.Panel2);
             // The view is placed at left 10, top 4 inside the new panel.
-            Control pMainControl = _document.InstrComponent.CreateViewCalibrationProc(calibProcPanelTemp, 10, 4);
-            if (pMainControl != null)
-                currentTop += pMainControl.Height + 10;
+            _document.InstrComponent.CreateViewCalibrationProc(calibProcPanelTemp, 10, 4);
             this.ResumeLayout();
             this.PerformLayout();
             return calibProcPanelTemp;

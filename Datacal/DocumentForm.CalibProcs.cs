@@ -73,7 +73,7 @@ namespace Datacal
 					// When the report's own procedure is the one just copied in this run, the
 					// report goes under that copy. Otherwise the user is asked which existing
 					// local procedure with equal CalibProc data should take the report.
-					if (CalibProcelemref != calibProcelemSelected)		//si le CalibProcelem de référence du CalibReportelem est différent du Calibprocelemselected alors il faut demander d'associer le rapport ŕ un autre CalibProcelem ou ŕ aucun
+					if (CalibProcelemref != calibProcelemSelected)		//si le CalibProcelem de référence du CalibReportelem est différent du Calibprocelemselected alors il faut demander d'associer le rapport à un autre CalibProcelem ou à aucun
 					{
 						foreach (CalibProcElem proc in _document.CalibProcList)
 						{
@@ -93,7 +93,7 @@ namespace Datacal
 						}
 						// If the user refuses every candidate, or none has equal data, the report
 						// is not copied and its name is listed to the user at the end.
-						if (calibProcelemOfThisReport == null)	//l'utilisateur n'a pas voulu lier le rapport ŕ un CalibProc ayant les mêmes caractéristiques
+						if (calibProcelemOfThisReport == null)	//l'utilisateur n'a pas voulu lier le rapport à un CalibProc ayant les mêmes caractéristiques
 						{
 							SNWithoutProc += "\n" + calibReportelem.GetName();
 							continue;	//on ne crée pas le Report
@@ -103,14 +103,14 @@ namespace Datacal
 					{
 						// calibProcelemCreated is null if the user declined to copy the procedure,
 						// or if nothing has been created yet.
-						calibProcelemOfThisReport = calibProcelemCreated;	//ŕ reporter sur le calibProcelemCreated
+						calibProcelemOfThisReport = calibProcelemCreated;	//à reporter sur le calibProcelemCreated
 					}
 					
 					bExist = false;
 					
                     // Duplicate reports are detected by Signature only, within the target
                     // procedure's ReportList.
-                    foreach (CalibReportElem rep in calibProcelemOfThisReport.ReportList)	//si le rapport existe déjŕ, demander de remplacer ou non
+                    foreach (CalibReportElem rep in calibProcelemOfThisReport.ReportList)	//si le rapport existe déjà, demander de remplacer ou non
 					{
 						if (rep.Signature == calibReportelem.Signature)	//si le Calibreport a la même signature
 						{
@@ -261,18 +261,18 @@ namespace Datacal
                                      MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
             }
         }
-        //Lire la liste des CalibProc et CalibReport dans le multimętre en affichant la fenętre d'attente 
+        //Lire la liste des CalibProc et CalibReport dans le multimêtre en affichant la fenêtre d'attente 
         private void GetInstrCalibProcList()
         {
             _instrCalibProcList.Clear();
             _frmCalibProcListWait_tempListProc = new List<CalibrationProc>();
             //get asynchrone list of calibration procs and calibration reports from instrument
-            int NumberParam = _document.InstrComponent.ReadCalibrationProcsList(_frmCalibProcListWait_tempListProc);
+            int nResult = _document.InstrComponent.ReadCalibrationProcsList(_frmCalibProcListWait_tempListProc);
             // A -1 result with an empty list means nothing could be read, so no wait window is
             // opened.
-            if (NumberParam == -1 && _frmCalibProcListWait_tempListProc.Count == 0)
+            if (nResult == -1 && _frmCalibProcListWait_tempListProc.Count == 0)
                 return;
-            //ouvre la fenętre d'attente de la récupération des CalProcs et CalReports au multimętre
+            //ouvre la fenêtre d'attente de la récupération des CalProcs et CalReports au multimêtre
             _frmCalibProcListWait_nProc = 0;
             _frmCalibProcListWait = new FrmProgressing();
             _frmCalibProcListWait.SetCancelButtonVisibility(false);
@@ -297,7 +297,7 @@ namespace Datacal
             _frmCalibProcListWait.SetProgressBarValue(0);
             _frmCalibProcListWait.SetMessage(_frmCalibProcListWait_nProc.ToString() + " / " + _frmCalibProcListWait_tempListProc.Count.ToString());
         }
-        // boucle de récupération des CalibProc et CalibReport dans le multimętre
+        // boucle de récupération des CalibProc et CalibReport dans le multimêtre
         private void bw_CalibProcListWait_DoWork(object sender, DoWorkEventArgs eventarg)
         {
             // Runs on the worker thread. It fills _instrCalibProcList and calls SetMessage on the
@@ -398,7 +398,7 @@ namespace Datacal
 			{
 				// A procedure that has reports gets this check against the snapshot in
 				// _tempCalibProc; without a snapshot nothing is compared.
-				if (_tempCalibProc == null || _tempCalibProc == null)
+				if (_tempCalibProc == null)
 					return;
 				if (calibProcelem.CalibProc.GetSignature() != _tempCalibProc.GetSignature())	//si les données dans CalibProcelem.CalibProc ont été modifiées
 				{
@@ -456,8 +456,7 @@ namespace Datacal
 			{
 				CalibProcElem cpelem = (CalibProcElem)tvMainDoc.SelectedNode.Tag;
 				CalibProcElem cpNew = new CalibProcElem(this._document.InstrModel);
-				CalibrationProc cp = new CalibrationProc(this._document.InstrModel);
-                cp = (CalibrationProc)cpelem.CalibProc.Clone();
+				CalibrationProc cp = (CalibrationProc)cpelem.CalibProc.Clone();
 				cpNew.CalibProc = cp;                            //le nom contient [nom procédure]-[numéro dérivé](1, 2...)
 				string s = "";
 				string DevName = cpelem.GetName();

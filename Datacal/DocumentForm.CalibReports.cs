@@ -31,36 +31,36 @@ namespace Datacal
             this.lvDisplayBurst.Items.Clear();
             this.lstCalibReport.Items.Clear();
 
-            this.lstCalibReport.Items.Add(new ListViewItem(new string[2] /* */{_resourceFile.GetString("IDS_DEVICE_NAME") + " :", calibReport.DeviceName}));
-            this.lstCalibReport.Items.Add(new ListViewItem(new string[2] /* */{_resourceFile.GetString("IDS_MANUFACTURER_NAME") + " :", calibReport.DeviceManufact}));
-            this.lstCalibReport.Items.Add(new ListViewItem(new string[2] /* */{_resourceFile.GetString("IDS_DEVICE_SERIAL")+ " :", calibReport.DeviceSerial}));
+            this.lstCalibReport.Items.Add(new ListViewItem(new string[2] {_resourceFile.GetString("IDS_DEVICE_NAME") + " :", calibReport.DeviceName}));
+            this.lstCalibReport.Items.Add(new ListViewItem(new string[2] {_resourceFile.GetString("IDS_MANUFACTURER_NAME") + " :", calibReport.DeviceManufact}));
+            this.lstCalibReport.Items.Add(new ListViewItem(new string[2] {_resourceFile.GetString("IDS_DEVICE_SERIAL")+ " :", calibReport.DeviceSerial}));
 
-            this.lstCalibReport.Items.Add(new ListViewItem(new string[2] /* */{_resourceFile.GetString("IDS_INSTR_MODEL") + " :", calibReport.InstrumentModel}));
-            this.lstCalibReport.Items.Add(new ListViewItem(new string[2] /* */{_resourceFile.GetString("IDS_INSTR_SERIAL") + " :", calibReport.InstrumentSerial}));
+            this.lstCalibReport.Items.Add(new ListViewItem(new string[2] {_resourceFile.GetString("IDS_INSTR_MODEL") + " :", calibReport.InstrumentModel}));
+            this.lstCalibReport.Items.Add(new ListViewItem(new string[2] {_resourceFile.GetString("IDS_INSTR_SERIAL") + " :", calibReport.InstrumentSerial}));
             // DateTime.MinValue means the date is not set, so the row is left out rather than
             // showing the minimum date.
             if (calibReport.InstrumentDateAjust != DateTime.MinValue)
-                this.lstCalibReport.Items.Add(new ListViewItem(new string[2] /* */{_resourceFile.GetString("IDS_INSTR_ADJUST_DATE") + " :", calibReport.InstrumentDateAjust.ToString()}));
+                this.lstCalibReport.Items.Add(new ListViewItem(new string[2] {_resourceFile.GetString("IDS_INSTR_ADJUST_DATE") + " :", calibReport.InstrumentDateAjust.ToString()}));
             if (calibReport.InstrumentDateEtal != DateTime.MinValue)
-                this.lstCalibReport.Items.Add(new ListViewItem(new string[2] /* */{_resourceFile.GetString("IDS_INSTR_ETAL_DATE") + " :", calibReport.InstrumentDateEtal.ToString()}));
+                this.lstCalibReport.Items.Add(new ListViewItem(new string[2] {_resourceFile.GetString("IDS_INSTR_ETAL_DATE") + " :", calibReport.InstrumentDateEtal.ToString()}));
             // Optional text fields are shown only when not empty. The comment field is always
             // shown, even when empty.
             if (calibReport.InstrumentCertif.Length != 0)
-                this.lstCalibReport.Items.Add(new ListViewItem(new string[2] /* */{_resourceFile.GetString("IDS_INSTR_CERTIF") + " :", calibReport.InstrumentCertif}));
+                this.lstCalibReport.Items.Add(new ListViewItem(new string[2] {_resourceFile.GetString("IDS_INSTR_CERTIF") + " :", calibReport.InstrumentCertif}));
 
             if (calibReport.SensorSerial.Length != 0)
-                this.lstCalibReport.Items.Add(new ListViewItem(new string[2] /* */{_resourceFile.GetString("IDS_SENSOR_SERIAL")+ " :", calibReport.SensorSerial}));
+                this.lstCalibReport.Items.Add(new ListViewItem(new string[2] {_resourceFile.GetString("IDS_SENSOR_SERIAL")+ " :", calibReport.SensorSerial}));
 
             if (calibReport.OperatorName.Length != 0)
-                this.lstCalibReport.Items.Add(new ListViewItem(new string[2] /* */{_resourceFile.GetString("IDS_OPERATOR_NAME") + " :", calibReport.OperatorName}));
+                this.lstCalibReport.Items.Add(new ListViewItem(new string[2] {_resourceFile.GetString("IDS_OPERATOR_NAME") + " :", calibReport.OperatorName}));
 
-            this.lstCalibReport.Items.Add(new ListViewItem(new string[2] /* */{_resourceFile.GetString("IDS_COMMENT") + " :", calibReport.Comment}));
+            this.lstCalibReport.Items.Add(new ListViewItem(new string[2] {_resourceFile.GetString("IDS_COMMENT") + " :", calibReport.Comment}));
             if (calibReport.AdjustementStep.Length != 0)
-                this.lstCalibReport.Items.Add(new ListViewItem(new string[2] /* */{_resourceFile.GetString("IDS_ADJUST_STEP") + " :", calibReport.AdjustementStep}));
+                this.lstCalibReport.Items.Add(new ListViewItem(new string[2] {_resourceFile.GetString("IDS_ADJUST_STEP") + " :", calibReport.AdjustementStep}));
 
-            this.lstCalibReport.Items.Add(new ListViewItem(new string[2] /* */{_resourceFile.GetString("IDS_EXEC_DATE") + " :", calibReport.ExecutionDate.ToString()}));
+            this.lstCalibReport.Items.Add(new ListViewItem(new string[2] {_resourceFile.GetString("IDS_EXEC_DATE") + " :", calibReport.ExecutionDate.ToString()}));
             if (calibReport.Verdict.Length != 0)
-                this.lstCalibReport.Items.Add(new ListViewItem(new string[2] /* */{_resourceFile.GetString("IDS_VERDICT") + " :", calibReport.Verdict}));
+                this.lstCalibReport.Items.Add(new ListViewItem(new string[2] {_resourceFile.GetString("IDS_VERDICT") + " :", calibReport.Verdict}));
 
             this.lstCalibReport.AutoResizeColumn(0, ColumnHeaderAutoResizeStyle.ColumnContent);
             this.lstCalibReport.AutoResizeColumn(1, ColumnHeaderAutoResizeStyle.ColumnContent);
@@ -209,16 +209,16 @@ namespace Datacal
             // shows a verdict.
             if (eCalibProc.CalibProc.DisplayVerdict)
             {
-                ScatterPlot maxPlot = new ScatterPlot();
-                maxPlot.LineColor = Color.Red;
-                maxPlot.LineStyle = LineStyle.Dash;
-                this.scgCalibReport.Plots.Add(maxPlot);
-                maxPlot.PlotXY(scaleSetPoints, minDifferences);
                 ScatterPlot minPlot = new ScatterPlot();
                 minPlot.LineColor = Color.Red;
                 minPlot.LineStyle = LineStyle.Dash;
                 this.scgCalibReport.Plots.Add(minPlot);
-                minPlot.PlotXY(scaleSetPoints, maxDifferences);
+                minPlot.PlotXY(scaleSetPoints, minDifferences);
+                ScatterPlot maxPlot = new ScatterPlot();
+                maxPlot.LineColor = Color.Red;
+                maxPlot.LineStyle = LineStyle.Dash;
+                this.scgCalibReport.Plots.Add(maxPlot);
+                maxPlot.PlotXY(scaleSetPoints, maxDifferences);
             }
 
             // The Y caption reuses the difference column header, so it carries the same unit.
@@ -318,7 +318,7 @@ namespace Datacal
                         if (strUnit.Length != 0)
                             line += "(" + strUnit + ")";
                         line += _HORIZONTAL_TABULATIONS;
-                        line += _resourceFile.GetString("IDS_MEASURE"); ;
+                        line += _resourceFile.GetString("IDS_MEASURE");
                         strUnit = eCalibProc.CalibProc.GetMeasureUnit();
                         if (strUnit.Length != 0)
                             line += "(" + strUnit + ")";
@@ -330,7 +330,7 @@ namespace Datacal
                             if (strUnit.Length != 0)
                                 line += "(" + strUnit + ")";
                             line += _HORIZONTAL_TABULATIONS;
-                            line += _resourceFile.GetString("IDS_REFERENCE"); ;
+                            line += _resourceFile.GetString("IDS_REFERENCE");
                             strUnit = eCalibProc.CalibProc.GetReferenceUnit();
                             if (strUnit.Length != 0)
                                 line += "(" + strUnit + ")";

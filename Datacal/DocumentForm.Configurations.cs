@@ -48,7 +48,7 @@ namespace Datacal
                 tvMainDoc.Nodes.Add(n);
             }
 
-            TreeNode nc = (TreeNode)new TreeNode(_resourceFile.GetString("IDS_CONFIGURATIONS"));
+            TreeNode nc = new TreeNode(_resourceFile.GetString("IDS_CONFIGURATIONS"));
             nc.ImageIndex = nc.SelectedImageIndex = 7;     // name of all configuration panel
             nc.ContextMenuStrip = menuConfigTreeView;
             tvMainDoc.Nodes.Add(nc);
@@ -246,7 +246,7 @@ namespace Datacal
         private Panel CreateCommAndSetupPanel()
         {
             int leftPos = 10;
-            int xPos = 10;
+            int yPos = 10;
 
             SuspendLayout();
             Panel panel = CreateGenericPanel(splitContainerMain.Panel2);
@@ -254,13 +254,12 @@ namespace Datacal
             if (_document.InstrComponent.HasCommConfig() == true)
             {
                 Control lay;
-                lay = _document.InstrComponent.EditCommConfig(panel, leftPos, xPos);
+                lay = _document.InstrComponent.EditCommConfig(panel, leftPos, yPos);
                 if (lay != null)
                 {
                     // Each control returned by the instrument component pushes the next one down
-                    // by its height plus a 10 pixel gap; this value is the vertical position
-                    // despite its name.
-                    xPos += lay.Height + 10;              // Save x position for the next control
+                    // by its height plus a 10 pixel gap.
+                    yPos += lay.Height + 10;              // Save y position for the next control
                     onLineHelpProvider.SetHelpNavigator(lay, HelpNavigator.Topic);
                     onLineHelpProvider.SetHelpKeyword(lay, "SetupConfig.htm");
                 }
@@ -269,16 +268,16 @@ namespace Datacal
             if (_document.InstrComponent.HasGeneralSetup() == true)
             {
                 Control LaySetup;
-                LaySetup = _document.InstrComponent.EditGeneralSetup(panel, leftPos, xPos);
+                LaySetup = _document.InstrComponent.EditGeneralSetup(panel, leftPos, yPos);
                 if (LaySetup != null)
                 {
-                    xPos += LaySetup.Height + 10;              // Save x position for the next control
+                    yPos += LaySetup.Height + 10;              // Save y position for the next control
                     onLineHelpProvider.SetHelpNavigator(LaySetup, HelpNavigator.Topic);
                     onLineHelpProvider.SetHelpKeyword(LaySetup, "SetupConfig.htm");
                 }
             }
 
-            CreateInstrReadWriteButtons(panel, leftPos, xPos, true,true);
+            CreateInstrReadWriteButtons(panel, leftPos, yPos, true,true);
 
             ResumeLayout();
             PerformLayout();
@@ -291,25 +290,25 @@ namespace Datacal
         /// </summary>
         private Panel CreateChannelsInPanel()
         {
-            int xPos = 10;
+            int yPos = 10;
             int leftPos=10;
 
             SuspendLayout();
             Panel panel = CreateGenericPanel(splitContainerMain.Panel2);
 
-            Control oLay = _document.InstrComponent.CreateViewChansInConfig(panel,leftPos,xPos);
+            Control oLay = _document.InstrComponent.CreateViewChansInConfig(panel,leftPos,yPos);
             if (oLay != null)
             {
                 ((UserControl)oLay).BorderStyle = BorderStyle.Fixed3D;
 
                 // The read/write buttons go 10 pixels below the view; if no view was created they
                 // stay at the top.
-                xPos += oLay.Height + 10;              // Save x position for the next control
+                yPos += oLay.Height + 10;              // Save y position for the next control
                 onLineHelpProvider.SetHelpNavigator(oLay, HelpNavigator.Topic);
                 onLineHelpProvider.SetHelpKeyword(oLay, "VoiesEntree.htm");
             }
 
-            CreateInstrReadWriteButtons(panel,leftPos,xPos, _document.InstrComponent.HasChansInConfigReading(), _document.InstrComponent.HasChansInConfigWriting());
+            CreateInstrReadWriteButtons(panel,leftPos,yPos, _document.InstrComponent.HasChansInConfigReading(), _document.InstrComponent.HasChansInConfigWriting());
 
             ResumeLayout();
             PerformLayout();
@@ -321,23 +320,23 @@ namespace Datacal
         /// </summary>
         private Panel CreateChannelsOutPanel()
         {
-            int xPos = 10;
+            int yPos = 10;
             int leftPos=10;
 
             SuspendLayout();
             Panel panel = CreateGenericPanel(splitContainerMain.Panel2);
 
-            Control oLay = _document.InstrComponent.CreateViewChansOutConfig(panel,leftPos, xPos);
+            Control oLay = _document.InstrComponent.CreateViewChansOutConfig(panel,leftPos, yPos);
             if (oLay != null)
             {
                 ((UserControl)oLay).BorderStyle = BorderStyle.Fixed3D;
 
-                xPos += oLay.Height + 10;              // Save x position for the next control
+                yPos += oLay.Height + 10;              // Save y position for the next control
                 onLineHelpProvider.SetHelpNavigator(oLay, HelpNavigator.Topic);
                 onLineHelpProvider.SetHelpKeyword(oLay, "VoiesSortie.htm");
             }
 
-            CreateInstrReadWriteButtons(panel, leftPos, xPos, _document.InstrComponent.HasChansOutConfigReading(), _document.InstrComponent.HasChansOutConfigWriting());
+            CreateInstrReadWriteButtons(panel, leftPos, yPos, _document.InstrComponent.HasChansOutConfigReading(), _document.InstrComponent.HasChansOutConfigWriting());
 
             ResumeLayout();
             PerformLayout();
@@ -350,24 +349,24 @@ namespace Datacal
         /// </summary>
         private Panel CreateCalibSensorsPanel()
         {
-            int xPos = 10;
+            int yPos = 10;
             int leftPos = 10;
 
             SuspendLayout();
             Panel panel = CreateGenericPanel(splitContainerMain.Panel2);
 
-            // The view is placed at a fixed 10,10, the same values as leftPos and xPos, so the
+            // The view is placed at a fixed 10,10, the same values as leftPos and yPos, so the
             // buttons below line up only while these stay equal.
             Control oLay = _document.InstrComponent.CreateViewCalibSensors(panel, 10, 10);
             if (oLay != null)
             {
                 ((UserControl)oLay).BorderStyle = BorderStyle.Fixed3D;
-                xPos += oLay.Height + 10;              // Save x position for the next control
+                yPos += oLay.Height + 10;              // Save y position for the next control
                 onLineHelpProvider.SetHelpNavigator(oLay, HelpNavigator.Topic);
                 onLineHelpProvider.SetHelpKeyword(oLay, "CaptEtalons.htm");
             }
 
-            CreateInstrReadWriteButtons(panel, leftPos, xPos,true, true);
+            CreateInstrReadWriteButtons(panel, leftPos, yPos,true, true);
 
 
             ResumeLayout();
@@ -381,7 +380,7 @@ namespace Datacal
         /// </summary>
         private Panel CreateLinearitiesPanel()
         {
-            int xPos = 10;
+            int yPos = 10;
 
             SuspendLayout();
             Panel panel = CreateGenericPanel(splitContainerMain.Panel2);
@@ -390,11 +389,11 @@ namespace Datacal
             Control oLay = _document.InstrComponent.CreateViewLinearities(panel, 10, 10);
             if (oLay != null)
             {
-                xPos += oLay.Height + 10;              // Save x position for the next control
+                yPos += oLay.Height + 10;              // Save y position for the next control
                 onLineHelpProvider.SetHelpNavigator(oLay, HelpNavigator.Topic);
                 onLineHelpProvider.SetHelpKeyword(oLay, "Linearites.htm");
             }
-            CreateInstrReadWriteButtons(panel, 10, xPos, true, true);
+            CreateInstrReadWriteButtons(panel, 10, yPos, true, true);
 
             ResumeLayout();
             PerformLayout();
@@ -407,7 +406,7 @@ namespace Datacal
         /// </summary>
         private Panel CreateMemoryBurstsPanel()
         {
-            int xPos = 10;
+            int yPos = 10;
             int leftPos = 10;
 
             SuspendLayout();
@@ -417,11 +416,11 @@ namespace Datacal
             if (oLay != null)
             {
                 ((UserControl)oLay).BorderStyle = BorderStyle.Fixed3D;
-                xPos += oLay.Height + 10;              // Save x position for the next control
+                yPos += oLay.Height + 10;              // Save y position for the next control
                 onLineHelpProvider.SetHelpNavigator(oLay, HelpNavigator.Topic);
                 onLineHelpProvider.SetHelpKeyword(oLay, "SalvesMes.htm");
             }
-            CreateInstrReadWriteButtons(panel,leftPos, xPos, true, true);
+            CreateInstrReadWriteButtons(panel,leftPos, yPos, true, true);
 
             ResumeLayout();
             PerformLayout();
@@ -462,7 +461,7 @@ namespace Datacal
             // instr for modal design
             Form docWind = ((Button)sender).FindForm();           // the form containing the panel
             Cursor savCursor = docWind.Cursor;
-            Control oLay = (Control)sender;
+            Control btSender = (Control)sender;
 
             docWind.Cursor = Cursors.WaitCursor;
             // The selected tree node picks the operation while the button's parent panel Tag picks
@@ -491,32 +490,32 @@ namespace Datacal
             {
                 // Reading fills the configuration object from the instrument, then Edit rebinds
                 // the panel so the fresh values are shown.
-                Document.InstrComponent.ReadChansInConfig(((ConfigElem)oLay.Parent.Tag).InstrConfig);
-                Document.InstrComponent.EditChansInConfig(((ConfigElem)oLay.Parent.Tag).InstrConfig);
+                Document.InstrComponent.ReadChansInConfig(((ConfigElem)btSender.Parent.Tag).InstrConfig);
+                Document.InstrComponent.EditChansInConfig(((ConfigElem)btSender.Parent.Tag).InstrConfig);
                 _cfgChansInPanel.BringToFront();
             }
             else if (t.Text == _resourceFile.GetString("IDS_OUT_CHANNELS"))              // OutPut channels panel
             {
-                Document.InstrComponent.ReadChansOutConfig(((ConfigElem)oLay.Parent.Tag).InstrConfig);
-                Document.InstrComponent.EditChansOutConfig(((ConfigElem)oLay.Parent.Tag).InstrConfig);
+                Document.InstrComponent.ReadChansOutConfig(((ConfigElem)btSender.Parent.Tag).InstrConfig);
+                Document.InstrComponent.EditChansOutConfig(((ConfigElem)btSender.Parent.Tag).InstrConfig);
                 _cfgchansOutPanel.BringToFront();
             }
             else if (t.Text == _resourceFile.GetString("IDS_CALIB_SENSORS"))             // Calibration sensors panel
             {
-                Document.InstrComponent.ReadCalibSensors(((ConfigElem)oLay.Parent.Tag).InstrConfig);
-                Document.InstrComponent.EditCalibSensors(((ConfigElem)oLay.Parent.Tag).InstrConfig);
+                Document.InstrComponent.ReadCalibSensors(((ConfigElem)btSender.Parent.Tag).InstrConfig);
+                Document.InstrComponent.EditCalibSensors(((ConfigElem)btSender.Parent.Tag).InstrConfig);
                 _cfgCalSensorsPanel.BringToFront();
             }
             else if (t.Text == _resourceFile.GetString("IDS_LINEARITY"))     // linearity
             {
-                Document.InstrComponent.ReadLinearity(((ConfigElem)oLay.Parent.Tag).InstrConfig);
-                Document.InstrComponent.EditLinearities(((ConfigElem)oLay.Parent.Tag).InstrConfig);
+                Document.InstrComponent.ReadLinearity(((ConfigElem)btSender.Parent.Tag).InstrConfig);
+                Document.InstrComponent.EditLinearities(((ConfigElem)btSender.Parent.Tag).InstrConfig);
                 _cfgLinearitiesPanel.BringToFront();
             }
             else if (t.Text == _resourceFile.GetString("IDS_MEMORY_BURST"))         // memory bursts panel
             {
-                Document.InstrComponent.ReadMemoryBurstsParam(((ConfigElem)oLay.Parent.Tag).InstrConfig);
-                Document.InstrComponent.EditMemoryBursts(((ConfigElem)oLay.Parent.Tag).InstrConfig);
+                Document.InstrComponent.ReadMemoryBurstsParam(((ConfigElem)btSender.Parent.Tag).InstrConfig);
+                Document.InstrComponent.EditMemoryBursts(((ConfigElem)btSender.Parent.Tag).InstrConfig);
                 _cfgmemBurstsPanel.BringToFront();
             }
 
@@ -531,7 +530,7 @@ namespace Datacal
                 // instr for modal design
             Form docWind = ((Button)sender).FindForm();           // the form containing the panel
             Cursor savCursor = docWind.Cursor;
-            Control oLay = (Control)sender;
+            Control btSender = (Control)sender;
 
             docWind.Cursor = Cursors.WaitCursor;
             if (t.Text == _resourceFile.GetString("IDS_COMM_AND_SETUP"))                //  command and setup
@@ -540,23 +539,23 @@ namespace Datacal
             }
             else if (t.Text == _resourceFile.GetString("IDS_IN_CHANNELS"))          // input channels
             {
-                Document.InstrComponent.WriteChansInConfig(((ConfigElem)oLay.Parent.Tag).InstrConfig);
+                Document.InstrComponent.WriteChansInConfig(((ConfigElem)btSender.Parent.Tag).InstrConfig);
             }
             else if (t.Text == _resourceFile.GetString("IDS_OUT_CHANNELS"))         // output channels
             {
-                Document.InstrComponent.WriteChansOutConfig(((ConfigElem)oLay.Parent.Tag).InstrConfig);
+                Document.InstrComponent.WriteChansOutConfig(((ConfigElem)btSender.Parent.Tag).InstrConfig);
             }
             else if (t.Text == _resourceFile.GetString("IDS_CALIB_SENSORS"))            // calibration sensors
             {
-                Document.InstrComponent.WriteCalibSensors(((ConfigElem)oLay.Parent.Tag).InstrConfig);
+                Document.InstrComponent.WriteCalibSensors(((ConfigElem)btSender.Parent.Tag).InstrConfig);
             }
             else if (t.Text == _resourceFile.GetString("IDS_LINEARITY"))   // linearity
             {
-                Document.InstrComponent.WriteLinearity(((ConfigElem)oLay.Parent.Tag).InstrConfig);
+                Document.InstrComponent.WriteLinearity(((ConfigElem)btSender.Parent.Tag).InstrConfig);
             }
             else if (t.Text == _resourceFile.GetString("IDS_MEMORY_BURST"))     // memory bursts panel
             {
-                Document.InstrComponent.WriteMemoryBurstsParam(((ConfigElem)oLay.Parent.Tag).InstrConfig);
+                Document.InstrComponent.WriteMemoryBurstsParam(((ConfigElem)btSender.Parent.Tag).InstrConfig);
             }
 
             docWind.Cursor = savCursor;
@@ -663,24 +662,24 @@ namespace Datacal
         {
 
             // Display the dialog box for name selection
-            DlgNameChoice oNcOb = new DlgNameChoice();
-            oNcOb.LibelleName = _resourceFile.GetString("IDS_CONFIG_NAME") + " :";
-            oNcOb.ChoiceName = _resourceFile.GetString("IDS_NEW_CONFIGURATION");
-            oNcOb.Text = DatacalApp.Title + " : " + _resourceFile.GetString("IDS_CONFIG_CHOICE");
+            DlgNameChoice dlgName = new DlgNameChoice();
+            dlgName.LibelleName = _resourceFile.GetString("IDS_CONFIG_NAME") + " :";
+            dlgName.ChoiceName = _resourceFile.GetString("IDS_NEW_CONFIGURATION");
+            dlgName.Text = DatacalApp.Title + " : " + _resourceFile.GetString("IDS_CONFIG_CHOICE");
             // The dialog is shown again while the name is empty; only Cancel leaves without
             // creating a configuration.
             do
             {
-                DialogResult resdlg = oNcOb.ShowDialog();
+                DialogResult resdlg = dlgName.ShowDialog();
                 if (resdlg == DialogResult.Cancel)
                     return;
 
-            } while (oNcOb.ChoiceName.Length == 0);
+            } while (dlgName.ChoiceName.Length == 0);
 
 
             // add the configuration
 
-            Document.InstrComponent.CreateNewConfiguration(oNcOb.ChoiceName);
+            Document.InstrComponent.CreateNewConfiguration(dlgName.ChoiceName);
 
             // refresh the list
             DisplayTreeviewConfigurationList(true, Resource.IDS_CONFIGURATIONS); // refresh display
@@ -798,11 +797,11 @@ namespace Datacal
         {
             Form docWind = ((Button)sender).FindForm();           // instr for modal design
             Cursor savCursor = docWind.Cursor;
-            Control oLay = (Control)sender;
+            Control btSender = (Control)sender;
 
             docWind.Cursor = Cursors.WaitCursor;
 
-            ConfigElem oConfigEle = (ConfigElem)oLay.Parent.Tag;
+            ConfigElem oConfigEle = (ConfigElem)btSender.Parent.Tag;
             // Each step runs only when the previous feature is absent or its read returned 0, so
             // the first nonzero result stops the remaining reads; the memory bursts read always
             // comes last.
@@ -829,11 +828,11 @@ namespace Datacal
         {
             Form docWind = ((Button)sender).FindForm();           // instr for modal design
             Cursor savCursor = docWind.Cursor;
-            Control oLay = (Control)sender;
+            Control btSender = (Control)sender;
 
             docWind.Cursor = Cursors.WaitCursor;
 
-            ConfigElem oConfigEle = (ConfigElem)oLay.Parent.Tag;
+            ConfigElem oConfigEle = (ConfigElem)btSender.Parent.Tag;
             // Same chain as the full read: a nonzero write result stops the later writes, so the
             // instrument may be left with only part of the configuration written.
             if (Document.InstrComponent.HasChansInConfig() == false ||
@@ -869,7 +868,7 @@ namespace Datacal
             tsbtMemory.Checked = true;
 
             // Display memory bursts list and the local burst panel
-            ((NationalInstruments.UI.Axis)(xAxis1)).Caption = _resourceFile.GetString("IDS_LIBELLE_GRAPH_AXEX");
+            xAxis1.Caption = _resourceFile.GetString("IDS_LIBELLE_GRAPH_AXEX");
 
             DisplayTreeviewMemBurstsList(false);                  // display local memory bursts
             LocalBurstPanel.BringToFront();
@@ -907,10 +906,10 @@ namespace Datacal
             TreeNode n = new TreeNode(_resourceFile.GetString("IDS_LOCAL_MEMORY_BURST"));       //  local bursts
             n.ImageIndex = n.SelectedImageIndex = 0;
             n.ContextMenuStrip = menuLocalBurstTreeView;
-            // The group nodes are tagged with uint markers near UInt32.MaxValue so they can be
+            // The group nodes are tagged with uint markers so they can be
             // told apart from burst nodes, whose Tag is a MemBurstElem; the selection handler
             // compares against these same values.
-            n.Tag = UInt32.MaxValue - 127;              // invalid value
+            n.Tag = TAG_LOCAL_BURSTS_TREVIEW_ITEM;
             tvMainDoc.Nodes.Add(n);
 
             TreeNode x;
@@ -927,7 +926,7 @@ namespace Datacal
             // Instrument memory bursts
             n = new TreeNode(_resourceFile.GetString("IDS_INSTR_MEMORY_BURST"));               // instrument bursts
             n.ImageIndex = n.SelectedImageIndex = 0;
-            n.Tag = UInt32.MaxValue - 126;
+            n.Tag = TAG_INSTR_BURSTS_TREVIEW_ITEM;
             tvMainDoc.Nodes.Add(n);
 
             foreach (MemBurstElem memBurstEle in _instrMemBurstList)
@@ -946,9 +945,9 @@ namespace Datacal
             tvMainDoc.Nodes.Add(n);
 
             // Expand and select current node
-            if( selNode_Tag == UInt32.MaxValue - 127 )
+            if( selNode_Tag == TAG_LOCAL_BURSTS_TREVIEW_ITEM )
                 tvMainDoc.SelectedNode = tvMainDoc.Nodes[0];
-            else if( selNode_Tag == UInt32.MaxValue - 126 ) 
+            else if( selNode_Tag == TAG_INSTR_BURSTS_TREVIEW_ITEM ) 
                 tvMainDoc.SelectedNode = tvMainDoc.Nodes[1];
             else if( selNode_Tag == TAG_DISPL_BURSTS_TREVIEW_ITEM ) 
                 tvMainDoc.SelectedNode = tvMainDoc.Nodes[2];
@@ -973,7 +972,7 @@ namespace Datacal
                 uint nodeTag = (uint)e.Node.Tag;
 
                 // panel for local bursts
-                if (nodeTag == UInt32.MaxValue - 127)
+                if (nodeTag == TAG_LOCAL_BURSTS_TREVIEW_ITEM)
                 {
                     DisplayLocalBurstListPanel();
                     LocalBurstPanel.BringToFront();
@@ -982,7 +981,7 @@ namespace Datacal
                 }
 
                 // panel for instrument bursts
-                if (nodeTag == UInt32.MaxValue - 126)
+                if (nodeTag == TAG_INSTR_BURSTS_TREVIEW_ITEM)
                 {
                     InstrBurstPanel.BringToFront();
                     SetOnLineHelpContext("SalvesInstr.htm", null);

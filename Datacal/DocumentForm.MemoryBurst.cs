@@ -91,7 +91,6 @@ namespace Datacal
         }
         private void btReadBurstList_Click(object sender, EventArgs e)
         {
-            Control parent = ((Button)sender).Parent;
             Form parentForm = ((Button)sender).FindForm();
 
             Cursor csr = parentForm.Cursor;
@@ -116,11 +115,9 @@ namespace Datacal
             // Snapshot of the checked items, taken before the worker starts. Clone copies the Tag
             // reference, so each copy still points to the same MemBurstElem.
             _lstItemChecked = new List<ListViewItem>();
-            _lstItemChecked.Clear();
             ListViewItem newItem;
             foreach (ListViewItem item in lstCheckedItems)
             {
-                newItem = new ListViewItem();
                 newItem = (ListViewItem)item.Clone();
                 _lstItemChecked.Add(newItem);
             }
@@ -154,9 +151,9 @@ namespace Datacal
         private void bw_DoWork_ReadSelectedBursts(object sender, DoWorkEventArgs eventarg)
         {
             int nPercent = 0;
-            string strText, strText1, strText2;
+            string strText;
 
-            strText = strText1 = strText2 = " ";
+            strText = " ";
             
             // Short pauses in this worker only keep each progress step visible long enough to
             // read; they do not affect the transfer.
@@ -192,9 +189,7 @@ namespace Datacal
                 System.Threading.Thread.Sleep(250);
                 MemBurstElem memBurstElem = (MemBurstElem)item.Tag;
 
-                strText1 = memBurstElem.MemBurst.Name;
-                strText2 = strText1 + "...";
-                _frmWait.SetMessage(strText2);
+                _frmWait.SetMessage(memBurstElem.MemBurst.Name + "...");
                 if (_document.InstrComponent.ReadMemoryBurstPoints(memBurstElem.MemBurst.Number, memBurstElem.MemBurst) == (int)eErrCode.AOIP_ERR_NONE)
                 {
                     // The signature is compared with the signatures already stored in the document
@@ -312,10 +307,7 @@ namespace Datacal
         /// </summary>
         private bool ProgressChanged_ReadSelectedBursts(int nBytesQty)
         {
-            int nPercent;
-
-            nPercent = nBytesQty;
-            _frmWait.SetProgressBarValue(nPercent);
+            _frmWait.SetProgressBarValue(nBytesQty);
             return _frmWait.IsCancelRequested();
         }
 
@@ -335,13 +327,13 @@ namespace Datacal
             foreach (ListViewItem item in lstCheckedItems)
             {
                 MemBurstElem membElem = (MemBurstElem)item.Tag;
-                int a = membElem.MemBurst.Number;
+                int nBurstNumber = membElem.MemBurst.Number;
 
                 strText = strText + membElem.MemBurst.Name + "\n";
                 for (int k = 0; k < lstvInstrBurst.Items.Count; k++)
                 {
                     MemBurstElem mbi = (MemBurstElem)lstvInstrBurst.Items[k].Tag;
-                    if ((mbi.MemBurst.Number == a) && (mbi != membElem) && !(lstvInstrBurst.Items[k].Checked))
+                    if ((mbi.MemBurst.Number == nBurstNumber) && (mbi != membElem) && !(lstvInstrBurst.Items[k].Checked))
                     {
                         strText = strText + mbi.MemBurst.Name + "\n";
                         lstvInstrBurst.Items[k].Checked = true;
@@ -372,27 +364,27 @@ namespace Datacal
                 // below the last one deleted. For numbers {2, 5, 3} the order is 5, 3, 2. Deleting
                 // from the top down keeps the lower numbers from being renumbered on the device
                 // before they are deleted.
-                int highestValue = int.MaxValue;
+                int nLastDeletedNumber = int.MaxValue;
                 //now purge the bursts in decreasing order to prevent memory issues with instrument
                 for (int j = 0; j < uniqueBurstList.Count; j++)
                 {
                     // The loop runs once per unique number and each pass finds exactly one new,
                     // lower number, so highestFound is set on every pass. Numbers must be greater
                     // than 0 to be picked.
-                    int highestValue2 = 0;
-                    MemoryBurst highestFound = null; ;
+                    int nHighestNumber = 0;
+                    MemoryBurst highestFound = null;
 
                     foreach (MemoryBurst mb in uniqueBurstList)
                     {
-                        if ((mb.Number > highestValue2) && (mb.Number < highestValue))
+                        if ((mb.Number > nHighestNumber) && (mb.Number < nLastDeletedNumber))
                         {
-                            highestValue2 = mb.Number;
+                            nHighestNumber = mb.Number;
                             highestFound = mb;
                         }
                     }
 
-                    Document.InstrComponent.DeleteMemoryBurst(highestValue2, highestFound.Name);
-                    highestValue = highestValue2;
+                    Document.InstrComponent.DeleteMemoryBurst(nHighestNumber, highestFound.Name);
+                    nLastDeletedNumber = nHighestNumber;
                 }
 
                 // The device list is read again after deleting because the remaining series
@@ -433,7 +425,6 @@ namespace Datacal
 
         private void btExportLocalBurst_Click(object sender, EventArgs e)
         {
-            Control parent = ((Button)sender).Parent;
             Form parentForm = ((Button)sender).FindForm();
             Cursor csr = parentForm.Cursor;
             ListView.CheckedListViewItemCollection lstCheckedItems = lstvLocalBurst.CheckedItems;
@@ -543,8 +534,7 @@ namespace Datacal
 
                     foreach (MemoryPoint mPoint in memBurstElem.MemBurst.LstMemoryPoints)
                     {
-                        double dTime = mPoint.timeStamp;
-                        strText = dTime.ToString() + ";" + mPoint.GetMeasureText();
+                        strText = mPoint.timeStamp.ToString() + ";" + mPoint.GetMeasureText();
                         sw.WriteLine(strText);
                     }
                     sw.Close();

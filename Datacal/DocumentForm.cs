@@ -465,8 +465,6 @@ namespace Datacal
 
         private void tvMainDoc_AfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
         {
-            TreeNode selNode = e.Node;
-
             // The checked toolbar button decides how the selected node is read: configuration,
             // memory bursts or calibration.
             if(tsbtConfiguration.Checked)
@@ -574,7 +572,6 @@ namespace Datacal
         public void DoDeconnection()
         {
             Cursor csr = this.Cursor;
-            DatacalForm form = (DatacalForm)this.MdiParent;
             this.Cursor = Cursors.WaitCursor;
             Document.InstrComponent.CommDisconnect();
             RefreshDisplayedConnectionState();
