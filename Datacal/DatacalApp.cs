@@ -129,7 +129,7 @@ namespace Datacal
             {
                 // The first argument is a document to open and the optional second one "-connect",
                 // in any case, requests auto-connection. Extra arguments are ignored.
-                _docFileToOpen = (string) args[0].Clone();
+                _docFileToOpen = args[0];
                 if (args.Length > 1)
                 {
                     string option = args[1].ToUpperInvariant();

@@ -132,20 +132,20 @@ namespace Datacal
 
 		public int GetSignature()
 		{
-			int		binBuf;
+			int		elemSignatures;
 			int[]	intTable;
 			byte[]	byteTable;
 
-			binBuf = 0;
+			elemSignatures = 0;
 
 			foreach(MemBurstElem eBurst in _memBurstList)
 			{
-				binBuf ^= eBurst.Signature;
+				elemSignatures ^= eBurst.Signature;
 			}
 
 			foreach(CalibProcElem eProc in _calibProcList)
 			{
-				binBuf ^= eProc.GetSignature();
+				elemSignatures ^= eProc.GetSignature();
 			}
 
 			// Cette astuce permet de générer une base de calcul d'empreinte
@@ -153,7 +153,7 @@ namespace Datacal
 
 			intTable = new int[3];
 			byteTable = new byte[intTable.Length * 4];
-			intTable[0] = binBuf;
+			intTable[0] = elemSignatures;
 			intTable[1] = _instrModel.GetHashCode();
 			intTable[2] = _instrComponent.GetSignature();
 			
@@ -437,16 +437,12 @@ namespace Datacal
 		// En-tête (normal) du fichier .CFG
 		string GetNewConfigFileHeader()
 		{
-			string header;
-			
 			// Get current version
 			Version currentVersion = DatacalApp.GetCurrentAppVersion();
 
-			header = _resourceFile.GetString("IDS_EDITOR_NAME").ToUpper() + "," + 
+			return _resourceFile.GetString("IDS_EDITOR_NAME").ToUpper() + "," + 
 						_resourceFile.GetString("IDS_PRODUCT_NAME").ToUpper()  + ",CONFIG," + 
 						currentVersion.ToString();
-
-			return header;
 		}
 		
 		bool IsConfigFileHeaderOk(string sHeader, out Version version)
@@ -653,7 +649,7 @@ namespace Datacal
 		{
 			// Nettoage du nom de fichier
 
-			string cleanBurstName = (string)burstName.Clone();
+			string cleanBurstName = burstName;
 			char[] badChars = Path.GetInvalidFileNameChars();
 
 			int i;
@@ -692,16 +688,12 @@ namespace Datacal
 		// En-tête (normal) du fichier .DCB
 		string GetNewBurstFileHeader()
 		{
-			string header;
-			
 			// Get current version
 			Version currentVersion = DatacalApp.GetCurrentAppVersion();
 
-			header = _resourceFile.GetString("IDS_EDITOR_NAME").ToUpper() + "," + 
+			return _resourceFile.GetString("IDS_EDITOR_NAME").ToUpper() + "," + 
 						_resourceFile.GetString("IDS_PRODUCT_NAME").ToUpper()  + ",BURST," + 
 						currentVersion.ToString();
-
-			return header;
 		}
 		
 		bool IsBurstFileHeaderOk(string sHeader, out Version version)

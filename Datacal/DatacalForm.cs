@@ -82,7 +82,7 @@ namespace Datacal
             base.Dispose(disposing);
         }
 
-        #region Wind. Comp. Gen. Code
+        #region Windows Form Designer generated code
 
         private void InitializeComponent()
         {
@@ -666,23 +666,23 @@ namespace Datacal
                 return;
 
             // ouvrir boite de dialogue fichier
-            SaveFileDialog openFileDlg = new SaveFileDialog();
+            SaveFileDialog saveFileDlg = new SaveFileDialog();
             // Filter format is "label (*.dcc)|*.dcc".
             string FilterString = _resourceFileMngr.GetString("IDS_FIELD_CONFIG_FILES") + " (*.dcc)";
-	        openFileDlg.Filter = FilterString + "|*.dcc";
+	        saveFileDlg.Filter = FilterString + "|*.dcc";
             // Overwrite is handled by the loop below, so the built-in prompt is turned off.
-            openFileDlg.OverwritePrompt = false;
-            openFileDlg.Title = _resourceFileMngr.GetString("IDS_NEW_CONFIG_FILES");
+            saveFileDlg.OverwritePrompt = false;
+            saveFileDlg.Title = _resourceFileMngr.GetString("IDS_NEW_CONFIG_FILES");
             // The loop ends only when the chosen file does not exist (break, result OK) or the
             // user cancels a dialog. OK on the "already exists" message shows the file dialog
             // again, so an existing file is never overwritten.
             do 
             {
                 // afficher boite de dialogue fichier
-                dlgResult = openFileDlg.ShowDialog();
+                dlgResult = saveFileDlg.ShowDialog();
                 if (dlgResult == DialogResult.Cancel)
                     return;
-                if ( ! System.IO.File.Exists (openFileDlg.FileName))
+                if ( ! System.IO.File.Exists (saveFileDlg.FileName))
                     break;
                 dlgResult = MessageBox.Show(
                                     _resourceFileMngr.GetString("IDS_CONFIG_FILE_ALREADY_EXIST"),
@@ -698,7 +698,7 @@ namespace Datacal
             this.Cursor = System.Windows.Forms.Cursors.WaitCursor; 
             
             // 1 - Créer un document type vide
-            DatacalDoc Doc = new DatacalDoc(dlg.InstrModel,openFileDlg.FileName);
+            DatacalDoc Doc = new DatacalDoc(dlg.InstrModel,saveFileDlg.FileName);
 
             // The new empty document is written to disk first. It is listed, shown and added to
             // the recent list only when the save returns 0.
@@ -708,7 +708,7 @@ namespace Datacal
                 DatacalApp.DocumentsList.Add(Doc);
                 // The child window starts maximized, sized from the main form.
                 Doc.CreateDocForm(this,System.Windows.Forms.FormWindowState.Maximized, Size.Width, Size.Height).Show();
-                _mruManager.Add(openFileDlg.FileName);   
+                _mruManager.Add(saveFileDlg.FileName);   
             }
             
             // 5 - Raffraichir afficher 
@@ -996,15 +996,15 @@ namespace Datacal
             DocumentForm docForm = null;
             
             // état utilisable si doc et sans motif d'erreur
-            bool IoEnabled = (this.ActiveMdiChild != null) && (this.ActiveMdiChild is DocumentForm);
+            bool bDocActive = (this.ActiveMdiChild != null) && (this.ActiveMdiChild is DocumentForm);
             // Here the type is tested instead of cast, so a non-document child just disables the
             // buttons.
-            if (IoEnabled)
+            if (bDocActive)
                 docForm = (DocumentForm)this.ActiveMdiChild;
-            enregistrerToolStripButton.Enabled = fermertoolStripButton.Enabled = IoEnabled;
+            enregistrerToolStripButton.Enabled = fermertoolStripButton.Enabled = bDocActive;
             
                 // le document existe 
-            if (IoEnabled)
+            if (bDocActive)
             {
                 // imprimer-aperçu
                 imprimerToolStripButton.Enabled = apercuToolStripButton.Enabled = docForm.IsVuePrintable();

@@ -220,7 +220,7 @@ namespace Datacal
             foreach(CalibrationPoint cptEl in eReport.CalibReport.PointsList)
             {
                 double setPointDbl = 0;
-                double equivInputDbl = 0;
+                double ecartDbl = 0;
                 BindListReport srcRow = new BindListReport();
                 // double.MaxValue marks a failed reading from the instrument. Such a point is
                 // graphed at 0,0 and shown as the error text in the table.
@@ -235,14 +235,14 @@ namespace Datacal
                 if (!flgError) {
                     // Deviation is the scaled reading minus the X value. For example, a scaled
                     // reading of 10.0200 against a setpoint of 10.0000 gives 0.0200.
-                    equivInputDbl = proc.CalibProc.InScalingV1.ScalePoint(cptEl.readMeasure) - setPointDbl;
+                    ecartDbl = proc.CalibProc.InScalingV1.ScalePoint(cptEl.readMeasure) - setPointDbl;
                 }
                 else {
-                    equivInputDbl = 0;
+                    ecartDbl = 0;
                     setPointDbl = 0;
                 }
                 srcRow.GraphData1 = setPointDbl;
-                srcRow.GraphData2 = equivInputDbl;
+                srcRow.GraphData2 = ecartDbl;
 
                 // With a verdict, series 3 and 4 are the tolerance limits at this point. Without
                 // one, both repeat the deviation so the extra series fall on the measured curve.
@@ -251,8 +251,8 @@ namespace Datacal
                     srcRow.GraphData4 = proc.CalibProc.GetPointErrorMin(setPointDbl, i);
                 }
                 else {
-                    srcRow.GraphData3 = equivInputDbl;
-                    srcRow.GraphData4 = equivInputDbl;
+                    srcRow.GraphData3 = ecartDbl;
+                    srcRow.GraphData4 = ecartDbl;
                 }
 
                 // Only the last row carries the Y axis range. The other rows leave GraphMin and
@@ -285,11 +285,11 @@ namespace Datacal
                     else
                         srcRow.Column4 = Datacal.Resource.IDS_ERROR.ToUpper();
 
-                    srcRow.Column5 = equivInputDbl.ToString("F4");
+                    srcRow.Column5 = ecartDbl.ToString("F4");
                 }
                 else {
                     // Deviation goes into column 4 here, matching the shifted header.
-                    srcRow.Column4 = equivInputDbl.ToString("F4");
+                    srcRow.Column4 = ecartDbl.ToString("F4");
                     srcRow.Column5 = "";
                 }
                 lstReportValues.Add(srcRow);

@@ -8,7 +8,7 @@ using NUnit.Framework;
 
 namespace Datacal.Tests
 {
-    // Vue étalonnage : procédures et rapports locaux (K1), ceux de l'instrument (K2), la vue d'un rapport (K3)
+    // Vue étalonnage : procédures et rapports locaux, ceux de l'instrument, la vue d'un rapport
     [TestFixture]
     public class CalibrationTests
     {

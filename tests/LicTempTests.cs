@@ -5,7 +5,7 @@ using NUnit.Framework;
 
 namespace Datacal.Tests
 {
-    // L1-L3 : LicTemp.exe lancé comme un processus, avec un registre neuf à chaque test
+    // LicTemp.exe lancé comme un processus, avec un registre neuf à chaque test
     [TestFixture]
     public class LicTempTests
     {

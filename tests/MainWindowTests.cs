@@ -72,7 +72,7 @@ namespace Datacal.Tests
         }
 
         [Test]
-        public void D1_WithoutLicenceLicTempMakesATemporaryOneAndItsWarningCanBeSilenced()
+        public void WithoutLicenceLicTempMakesATemporaryOneAndItsWarningCanBeSilenced()
         {
             Registry.LocalMachine.DeleteSubKeyTree(DatacalApp.HKEY_LMACHINE_REGISTRY_PATH + "\\Licences", false);
             DatacalLic lic = DatacalApp.DLicence;
@@ -103,7 +103,7 @@ namespace Datacal.Tests
         }
 
         [Test]
-        public void D2_NewRefusesAnExistingNameThenCreatesOpensAndListsTheDocument()
+        public void NewRefusesAnExistingNameThenCreatesOpensAndListsTheDocument()
         {
             ShowMain();
             string existing = Path.Combine(dir, "old.dcc"), file = Path.Combine(dir, "new.dcc");
@@ -126,7 +126,7 @@ namespace Datacal.Tests
         }
 
         [Test]
-        public void D3_OpenListsTheFileAndARecentFileThatNoLongerLoadsLeavesTheList()
+        public void OpenListsTheFileAndARecentFileThatNoLongerLoadsLeavesTheList()
         {
             ShowMain();
             string file = NewDocFile("a.dcc");
@@ -148,7 +148,7 @@ namespace Datacal.Tests
         }
 
         [Test]
-        public void D4_ClosingAModifiedDocumentAsksAndCancelKeepsItOpenYesSavesIt()
+        public void ClosingAModifiedDocumentAsksAndCancelKeepsItOpenYesSavesIt()
         {
             ShowMain();
             string file = NewDocFile("a.dcc");
@@ -175,7 +175,7 @@ namespace Datacal.Tests
         }
 
         [Test]
-        public void D5_OptionsMapLanguageAndLogoToTheSettingsAndBack()
+        public void OptionsMapLanguageAndLogoToTheSettingsAndBack()
         {
             ShowMain();
             string logo = Path.Combine(dir, "logo.png");
@@ -234,7 +234,7 @@ namespace Datacal.Tests
         }
 
         [Test]
-        public void D6_CascadeAndTileArrangeTheDocumentWindows()
+        public void CascadeAndTileArrangeTheDocumentWindows()
         {
             ShowMain();
             Form a = ((DatacalDoc)TestUtil.Call(main, "DoOpenDocument", NewDocFile("a.dcc"))).DocForm;
@@ -255,7 +255,7 @@ namespace Datacal.Tests
         }
 
         [Test]
-        public void D7_RecordLicenceRefusesATextMadeForAnotherPcAndRecordsOneForThisPc()
+        public void RecordLicenceRefusesATextMadeForAnotherPcAndRecordsOneForThisPc()
         {
             EnsureLicence();
             string regPath = TestUtil.NewFolder();
@@ -288,7 +288,7 @@ namespace Datacal.Tests
         }
 
         [Test]
-        public void D8_StatusBarAndToolbarFollowTheActiveDocument()
+        public void StatusBarAndToolbarFollowTheActiveDocument()
         {
             EnsureLicence();
             string other = Path.Combine(dir, "other");
@@ -318,7 +318,7 @@ namespace Datacal.Tests
         }
 
         [Test]
-        public void D9_HelpCommandsWithoutAHelpViewerLeaveTheProgramRunning()
+        public void HelpCommandsWithoutAHelpViewerLeaveTheProgramRunning()
         {
             ShowMain();
             foreach (string item in new string[] { "sommaireToolStripMenuItem", "indexToolStripMenuItem", "rechercherToolStripMenuItem", "aideToolStripButton" })
@@ -328,7 +328,7 @@ namespace Datacal.Tests
         }
 
         [Test]
-        public void C1_CommandLineOpensAndConnectsThenTheDocumentWindowDisconnectsAndAMissingInstrumentFileStaysDisconnected()
+        public void CommandLineOpensAndConnectsThenTheDocumentWindowDisconnectsAndAMissingInstrumentFileStaysDisconnected()
         {
             EnsureLicence();
             string file = NewDocFile("a.dcc"), instr = Path.Combine(dir, "Instrument.xml");
@@ -338,7 +338,7 @@ namespace Datacal.Tests
             ShowMain();
             DatacalDoc doc = DatacalApp.DocumentsList.Find(delegate(DatacalDoc d) { return d.ConfigFileName == file; });
             Assert.IsTrue(doc.InstrComponent.IsConnected());
-            // D8 : la barre d'état montre l'instrument du document actif
+            // la barre d'état montre l'instrument du document actif
             StringAssert.EndsWith("Calys 150", ((Label)TestUtil.Get(main, "lbStatStripInstr")).Text);
             StringAssert.EndsWith("150-777", ((Label)TestUtil.Get(main, "lbStatStripSerial")).Text);
 

@@ -10,7 +10,7 @@ using NUnit.Framework;
 
 namespace Datacal.Tests
 {
-    // Vue mémoire : bursts de l'appareil (M1), bursts locaux et graphe (M2), burst calculé et linéarisation (M3)
+    // Vue mémoire : bursts de l'appareil, bursts locaux et graphe, burst calculé et linéarisation
     [TestFixture]
     public class MemoryBurstTests
     {

@@ -12,7 +12,7 @@ using NUnit.Framework;
 
 namespace Datacal.Tests
 {
-    // P1 aperçu (PrintForm) d'un rapport d'étalonnage ou d'un burst local, P2 impression (ExportationReport)
+    // Aperçu (PrintForm) d'un rapport d'étalonnage ou d'un burst local, impression (ExportationReport)
     [TestFixture]
     public class PrintTests
     {
